@@ -1,0 +1,76 @@
+namespace SuperMap.RealEstate.FrameWork.Platform.Business
+{
+    using System.Collections.Generic;
+    using System.Data;
+    using SuperMap.RealEstate.ServiceModel;
+    /// <summary>
+    /// RTINTERFACETABLE: 实体类(属性说明自动提取数据库字段的描述信息)
+    /// </summary>
+    public partial class RTINTERFACETABLE : SuperMap.RealEstate.FrameWork.Platform.References.RTINTERFACETABLE
+    {
+        #region Function
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public RTINTERFACETABLE() : base() { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="outer">调用该业务逻辑组件的实例</param>
+        public RTINTERFACETABLE(IBusinessModel outer) : base(outer) { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="transaction">Transaction</param>
+        public RTINTERFACETABLE(Transaction transaction) : base(transaction) { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="dataRow">a row contains all the data of RTINTERFACETABLE</param>
+        public RTINTERFACETABLE(DataRow dataRow)
+            : base(dataRow)
+        { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="dataRow">a row contains all the data of RTINTERFACETABLE</param>
+        /// <param name="outer">调用该业务逻辑组件的实例</param>
+        public RTINTERFACETABLE(DataRow dataRow, IBusinessModel outer)
+            : base(dataRow, outer)
+        { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="dataRow">a row contains all the data of RTINTERFACETABLE</param>
+        /// <param name="transaction">transaction</param>
+        public RTINTERFACETABLE(DataRow dataRow, Transaction transaction)
+            : base(dataRow, transaction)
+        { }
+
+        /// <summary>
+        /// 查询获得数据集
+        /// </summary>
+        /// <param name="whereSQLString">where条件语句和排序语句</param>
+        /// <param name="Parameters">The Parameters in WhereSQLString with Dictionary. Example: key=":parameter1", Value="Value of Parameter1"</param>
+        public List<RTINTERFACETABLE> FillCollection(string whereSQLString, Dictionary<string, object> Parameters = null)
+        {
+            List<RTINTERFACETABLE> entityCollection = new List<RTINTERFACETABLE>();
+            DataTable dataTable = this.FillDataTable(whereSQLString,Parameters, 0, 0);
+            foreach (DataRow dr in dataTable.Rows)
+            {
+                using (RTINTERFACETABLE entity = new RTINTERFACETABLE(dr, this))
+                {
+                    entityCollection.Add(entity);
+                }
+            }
+            return entityCollection;
+        }
+        #endregion
+    }
+}

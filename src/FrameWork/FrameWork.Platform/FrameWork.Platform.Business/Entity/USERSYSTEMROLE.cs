@@ -1,0 +1,76 @@
+namespace SuperMap.RealEstate.FrameWork.Platform.Business
+{
+    using System.Collections.Generic;
+    using System.Data;
+    using SuperMap.RealEstate.ServiceModel;
+    /// <summary>
+    /// USERSYSTEMROLE: 实体类(属性说明自动提取数据库字段的描述信息)
+    /// </summary>
+    public partial class USERSYSTEMROLE : SuperMap.RealEstate.FrameWork.Platform.References.USERSYSTEMROLE
+    {
+        #region Function
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        public USERSYSTEMROLE() : base() { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="outer">调用该业务逻辑组件的实例</param>
+        public USERSYSTEMROLE(IBusinessModel outer) : base(outer) { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="transaction">Transaction</param>
+        public USERSYSTEMROLE(Transaction transaction) : base(transaction) { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="dataRow">a row contains all the data of USERSYSTEMROLE</param>
+        public USERSYSTEMROLE(DataRow dataRow)
+            : base(dataRow)
+        { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="dataRow">a row contains all the data of USERSYSTEMROLE</param>
+        /// <param name="outer">调用该业务逻辑组件的实例</param>
+        public USERSYSTEMROLE(DataRow dataRow, IBusinessModel outer)
+            : base(dataRow, outer)
+        { }
+
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="dataRow">a row contains all the data of USERSYSTEMROLE</param>
+        /// <param name="transaction">transaction</param>
+        public USERSYSTEMROLE(DataRow dataRow, Transaction transaction)
+            : base(dataRow, transaction)
+        { }
+
+        /// <summary>
+        /// 查询获得数据集
+        /// </summary>
+        /// <param name="whereSQLString">where条件语句和排序语句</param>
+        /// <param name="Parameters">The Parameters in WhereSQLString with Dictionary. Example: key=":parameter1", Value="Value of Parameter1"</param>
+        public List<USERSYSTEMROLE> FillCollection(string whereSQLString, Dictionary<string, object> Parameters = null)
+        {
+            List<USERSYSTEMROLE> entityCollection = new List<USERSYSTEMROLE>();
+            DataTable dataTable = this.FillDataTable(whereSQLString,Parameters, 0, 0);
+            foreach (DataRow dr in dataTable.Rows)
+            {
+                using (USERSYSTEMROLE entity = new USERSYSTEMROLE(dr, this))
+                {
+                    entityCollection.Add(entity);
+                }
+            }
+            return entityCollection;
+        }
+        #endregion
+    }
+}
