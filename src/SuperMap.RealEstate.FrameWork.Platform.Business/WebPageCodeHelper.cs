@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.Business
 {
-	public class WebPageCodeHelper
+	public partial class WebPageCodeHelper
     {
         /// <summary>
         /// 根据配置生成表单页面的上传组件

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using SuperMap.RealEstate.FrameWork.Platform.ComponentModel;
 using SuperMap.RealEstate.ServiceModel;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
 using SuperMap.RealEstate.Web.UI.WebControls;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.Business

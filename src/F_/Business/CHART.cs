@@ -9,12 +9,9 @@ using System.Web.UI.WebControls;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SuperMap.RealEstate.CoreFrameWork;
-using SuperMap.RealEstate.CoreFrameWork.Dictionary.Interface;
-using SuperMap.RealEstate.CoreFrameWork.Dictionary.References;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
 using SuperMap.RealEstate.FrameWork.Platform.ComponentModel;
 using SuperMap.RealEstate.ServiceModel;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
 using SuperMap.RealEstate.Web.UI.WebControls;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.Business

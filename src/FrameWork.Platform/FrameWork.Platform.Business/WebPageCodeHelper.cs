@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
-using SuperMap.RealEstate.FrameWork.Platform.Extensions;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
 using System;
 using System.Data;
 using System.Linq;

@@ -1,18 +1,9 @@
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
 using System;
 using System.Text;
-using SuperMap.RealEstate.FrameWork.Platform.Model.Sys;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
-using SuperMap.Service;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using GARNETO.Common;
-using SuperMap.RealEstate;
-using SuperMap.RealEstate.FrameWork.Platform.References;
-using RealEstate.Web;
-using SuperMap.Utility;
-using SuperMap.RealEstate.FrameWork.WebUtils;
-using static GARNETO.Common.CommonHelper;
+using static SuperMap.RealEstate.FrameWork.Platform.Business.CommonHelper;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.Business
 {

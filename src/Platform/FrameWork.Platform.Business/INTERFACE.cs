@@ -10,7 +10,6 @@ using HZQR.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SuperMap.RealEstate.CoreFrameWork;
-using SuperMap.RealEstate.FrameWork.Platform.Interface;
 using SuperMap.RealEstate.ServiceModel;
 using SuperMap.RealEstate.Web.UI.WebControls;
 using TreeNode = System.Web.UI.WebControls.TreeNode;
@@ -1499,8 +1498,8 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     }
                     else
                     {
-                        _ParamsStr += " ||" + (_ParamsStr == "" ? "\r\n" : "") + (_ParamsStr.Split("||").Length != 0 && _ParamsStr.Split("||").Length % 2 == 0 ? "\r\n" : " ") + "_" + _ClassName + "." + ColumnName + ".Contains(SearchKey)";
-                        _ParamsLogStr += " ||" + (_ParamsLogStr == "" ? "\r\n" : "") + (_ParamsLogStr.Split("||").Length != 0 && _ParamsLogStr.Split("||").Length % 2 == 0 ? "\r\n" : " ") + "dr" + _ClassName + "[\"" + ColumnName + "\"].ToString().Contains(SearchKey)";
+                        _ParamsStr += " ||" + (_ParamsStr == "" ? "\r\n" : "") + (_ParamsStr.Split(new[] { "||" }, StringSplitOptions.None).Length != 0 && _ParamsStr.Split(new[] { "||" }, StringSplitOptions.None).Length % 2 == 0 ? "\r\n" : " ") + "_" + _ClassName + "." + ColumnName + ".Contains(SearchKey)";
+                        _ParamsLogStr += " ||" + (_ParamsLogStr == "" ? "\r\n" : "") + (_ParamsLogStr.Split(new[] { "||" }, StringSplitOptions.None).Length != 0 && _ParamsLogStr.Split(new[] { "||" }, StringSplitOptions.None).Length % 2 == 0 ? "\r\n" : " ") + "dr" + _ClassName + "[\"" + ColumnName + "\"].ToString().Contains(SearchKey)";
                     }
                 }
             }

@@ -1,4 +1,3 @@
-using GARNETO.Common;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
 using System.Data;
 using System.Text;

@@ -1,7 +1,6 @@
 ///CHARTCONFIG
 using System;
 using System.Data;
-using GARNETO.Common;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
 using SuperMap.RealEstate.ServiceModel;
 using System.Collections.Generic;

@@ -1,13 +1,8 @@
-using QRWL.Web.Common;
-using SuperMap.RealEstate.FrameWork.Platform.Interface;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using System.Collections.Generic;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
-using SuperMap.RealEstate.Web;
 using Newtonsoft.Json.Linq;
-using HZQR.Common;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.Business
 {

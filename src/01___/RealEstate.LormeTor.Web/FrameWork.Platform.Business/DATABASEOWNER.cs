@@ -1,14 +1,9 @@
 using System;
-using QRWL.Web.Common;
-using SuperMap.RealEstate.FrameWork.Platform.Interface;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using System.Collections.Generic;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
-using SuperMap.RealEstate.Web;
 using Newtonsoft.Json.Linq;
-using HZQR.Common;
 using SuperMap.RealEstate.Web.UI.WebControls;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.Business

@@ -1,11 +1,8 @@
-using GARNETO.Common;
+using HZQR.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
-using SuperMap.RealEstate.FrameWork.Platform.References;
 using SuperMap.RealEstate.ServiceModel;
-using SuperMap.RealEstate.Utility;
 using SuperMap.RealEstate.Web.UI.WebControls;
 using System;
 using System.Collections.Generic;
@@ -196,7 +193,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
         /// </summary>
         /// <param name="TabCount">制表符数量</param>
         /// <returns></returns>
-        public static string GetTabChar(int TabCount)
+        public static string GetTabChar(int TabCount = 1)
         {
             StringBuilder stringBuilder = new StringBuilder();
             for (int i = TabCount * 4; i > 0; i--)

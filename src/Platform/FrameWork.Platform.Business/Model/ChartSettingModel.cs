@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using SuperMap.RealEstate.FrameWork.Platform.Business;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.Business.Models
 {

@@ -1,8 +1,6 @@
-using GARNETO.Common;
+using HZQR.Common;
 using Newtonsoft.Json.Linq;
-using RealEstate.Core.Helpers;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
 using System;
 using System.Data;
 using System.Linq;

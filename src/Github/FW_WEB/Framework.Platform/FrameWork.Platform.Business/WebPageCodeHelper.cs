@@ -1,15 +1,10 @@
-using HZQR.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data;
 using System.Text;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
-using SuperMap.RealEstate.ServiceModel;
-using SuperMap.RealEstate.FrameWork.Platform.References;
 using System.Collections.Generic;
-using SuperMap.RealEstate.FrameWork.Platform.Interface;
 using System.Linq;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.Business

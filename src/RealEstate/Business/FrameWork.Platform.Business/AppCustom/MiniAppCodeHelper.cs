@@ -1,8 +1,4 @@
-using GARNETO.Common;
-using SuperMap.RealEstate.FrameWork.Platform.Business.Generator;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
-using SuperMap.RealEstate.FrameWork.Platform.Model;
-using SuperMap.RealEstate.Json;
 using System;
 using System.Collections.Generic;
 using System.Data;

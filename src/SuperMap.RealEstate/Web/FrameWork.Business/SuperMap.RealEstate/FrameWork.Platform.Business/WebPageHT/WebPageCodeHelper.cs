@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using RealEstate.Core;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
 using System;
 using System.Linq;
