@@ -1,4 +1,6 @@
 using System.Data;
+using HZQR.Common;
+using SuperMap.RealEstate.CoreFrameWork;
 using SuperMap.RealEstate.ServiceModel;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.References
@@ -19,6 +21,15 @@ namespace SuperMap.RealEstate.FrameWork.Platform.References
         /// 接口ID
         /// </summary>
         public int? INTERFACE_ID { get; set; }
+
+        /// <summary>
+        /// 接口ID（加密）
+        /// </summary>
+        public string INTERFACE_ID_Encrypt
+        {
+            get { return INTERFACE_ID.ToEncrypt(); }
+            set { INTERFACE_ID = value.ToDecrypt().TryParseToInt(); }
+        }
 
         /// <summary>
         /// 控制器

@@ -1,4 +1,6 @@
 using System.Data;
+using HZQR.Common;
+using SuperMap.RealEstate.CoreFrameWork;
 using SuperMap.RealEstate.ServiceModel;
 
 namespace SuperMap.RealEstate.FrameWork.Platform.References
@@ -14,6 +16,20 @@ namespace SuperMap.RealEstate.FrameWork.Platform.References
         public INTERFACEMODEL(DataRow dataRow) : base(dataRow) { }
         public INTERFACEMODEL(DataRow dataRow, IBusinessModel outer) : base(dataRow, outer) { }
         public INTERFACEMODEL(DataRow dataRow, Transaction transaction) : base(dataRow, transaction) { }
+
+        /// <summary>
+        /// 接口模型ID
+        /// </summary>
+        public int? INTERFACEMODEL_ID { get; set; }
+
+        /// <summary>
+        /// 接口模型ID（加密）
+        /// </summary>
+        public string INTERFACEMODEL_ID_Encrypt
+        {
+            get { return INTERFACEMODEL_ID.ToEncrypt(); }
+            set { INTERFACEMODEL_ID = value.ToDecrypt().TryParseToInt(); }
+        }
 
         /// <summary>
         /// 父模型ID

@@ -199,14 +199,19 @@ namespace SuperMap.RealEstate.ServiceModel
             {
                 DataTable table = new DataTable();
                 using (NpgsqlCommand command = Command(transaction, sql, parameters))
-                using (NpgsqlDataAdapter adapter = new NpgsqlDataAdapter(command))
+                using (NpgsqlDataReader reader = command.ExecuteReader())
                 {
-                    adapter.Fill(table);
-                }
-                // 与 Oracle 一致：字段名大写
-                foreach (DataColumn column in table.Columns)
-                {
-                    column.ColumnName = column.ColumnName.ToUpperInvariant();
+                    // 与 Oracle 一致：字段名大写
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        table.Columns.Add(reader.GetName(i).ToUpperInvariant(), reader.GetFieldType(i));
+                    }
+                    object[] values = new object[reader.FieldCount];
+                    while (reader.Read())
+                    {
+                        reader.GetValues(values);
+                        table.Rows.Add(values);
+                    }
                 }
                 return table;
             });
