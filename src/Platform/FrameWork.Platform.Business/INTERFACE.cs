@@ -755,7 +755,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         string headerMethod = "GetStringHeader";
                         if (!IsStringParams && drParams["INTERFACEMODEL_FORMAT"].TryParseToInt() == 1)
                         {
-                            headerMethod += "GetIntHeader";
+                            headerMethod = "GetIntHeader";
                         }
                         HeaderStr += CommonHelper.GetTabChar(StartIndex) + drParams["ColumnParamsRename"]?.ToString() + " = " + headerMethod + "(\"" + drParams["HEADER_FIELD"]?.ToString() + "\", " +
                                      drParams["ColumnParamsRename"]?.ToString() + ");\r\n";
