@@ -51,7 +51,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             {
                 JObject _InterfaceNameSpaceModel = new JObject();
 
-                _InterfaceNameSpaceModel["txtInterfaceName"] = webPageCodeModel.interfaceNameSpaceModel.txtParamsName;
+                _InterfaceNameSpaceModel["txtParamsName"] = webPageCodeModel.interfaceNameSpaceModel.txtParamsName;
                 _InterfaceNameSpaceModel["txtInterfaceName"] = webPageCodeModel.interfaceNameSpaceModel.txtInterfaceName;
                 _InterfaceNameSpaceModel["DDLUniqueName"] = webPageCodeModel.interfaceNameSpaceModel.DDLUniqueName;
 
@@ -127,23 +127,23 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             {
                 JObject _WebChartModel = new JObject();
 
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.FChartSession;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.SChartSession;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.TChartSession;
+                _WebChartModel["FChartSession"] = webPageCodeModel.webChartModel.FChartSession;
+                _WebChartModel["SChartSession"] = webPageCodeModel.webChartModel.SChartSession;
+                _WebChartModel["TChartSession"] = webPageCodeModel.webChartModel.TChartSession;
 
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.FChartValue;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.FChartText;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.FChartTitle;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.FChartParams;
+                _WebChartModel["FChartValue"] = webPageCodeModel.webChartModel.FChartValue;
+                _WebChartModel["FChartText"] = webPageCodeModel.webChartModel.FChartText;
+                _WebChartModel["FChartTitle"] = webPageCodeModel.webChartModel.FChartTitle;
+                _WebChartModel["FChartParams"] = webPageCodeModel.webChartModel.FChartParams;
 
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.SChartValue;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.SChartText;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.SChartTitle;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.SChartParams;
+                _WebChartModel["SChartValue"] = webPageCodeModel.webChartModel.SChartValue;
+                _WebChartModel["SChartText"] = webPageCodeModel.webChartModel.SChartText;
+                _WebChartModel["SChartTitle"] = webPageCodeModel.webChartModel.SChartTitle;
+                _WebChartModel["SChartParams"] = webPageCodeModel.webChartModel.SChartParams;
 
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.TChartValue;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.TChartText;
-                _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.TChartTitle;
+                _WebChartModel["TChartValue"] = webPageCodeModel.webChartModel.TChartValue;
+                _WebChartModel["TChartText"] = webPageCodeModel.webChartModel.TChartText;
+                _WebChartModel["TChartTitle"] = webPageCodeModel.webChartModel.TChartTitle;
                 _WebChartModel["TChartParams"] = webPageCodeModel.webChartModel.TChartParams;
 
                 _JObject["webChartModel"] = _WebChartModel;
@@ -345,7 +345,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                             }
 
                             paramsType += (paramsType == "" ? "" : ", ") + row2["INTERFACEPARAMS_NAME"]?.ToString() + (row2["INTERFACEPARAMS_REQUIRED"].ToString() == "1" ? "" : "?") + ": " + ParamsFormatType;
-                            paramsGetUrl += row2["INTERFACEPARAMS_NAME"]?.ToString() + "=${" + row2["INTERFACEPARAMS_NAME"]?.ToString() + "}";
+                            paramsGetUrl += (paramsGetUrl == "" ? "" : "&") + row2["INTERFACEPARAMS_NAME"]?.ToString() + "=${" + row2["INTERFACEPARAMS_NAME"]?.ToString() + "}";
                         }
 
                     }
