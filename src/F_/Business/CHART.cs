@@ -323,7 +323,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             _Chart.AppendLine(CommonHelper.GetTabChar() + "const { run: get" + ChartType + "Data, loading: dataLoading, data: " + ChartType + "Data } = useRequest(async () => await " + iterface.INTERFACE_ROUTE.Split('/')[2].ToLower() + "({");
             if (iterface.PARAMS_FORMAT == 5)
             {
-                _Chart.AppendLine(CommonHelper.GetTabChar(2) + "searchParameter: " + paramsValue);
+                _Chart.AppendLine(CommonHelper.GetTabChar(2) + "searchParameter: { " + paramsValue + " }");
             }
             else
             {
