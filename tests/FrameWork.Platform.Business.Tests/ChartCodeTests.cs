@@ -24,8 +24,8 @@ namespace FrameWork.Platform.Business.Tests
                 InterfaceId = interfaceId,
                 ParamsDataList = new List<ParamsDataModel>
                 {
-                    new ParamsDataModel { ChartParams = "StartDate", DataFormat = "string", ParamsComment = "开始日期" },
-                    new ParamsDataModel { ChartParams = "Area", DataFormat = "number", ParamsComment = "区域" },
+                    new ParamsDataModel { RequestParams = "STARTDATE", ChartParams = "StartDate", DataFormat = "string", ParamsComment = "开始日期" },
+                    new ParamsDataModel { RequestParams = "AREA_CODE", ChartParams = "Area", DataFormat = "number", ParamsComment = "区域" },
                 },
                 ChartConfigList = new List<CHARTCONFIGModel>
                 {
