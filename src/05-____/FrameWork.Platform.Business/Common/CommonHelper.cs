@@ -318,7 +318,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             }
             else
             {
-                SaveFile(fileDir, "SChart.tsx", txtChart_tsx, postUrl);
+                SaveFile(fileDir, fileName, txtChart_tsx, postUrl);
             }
         }
 
