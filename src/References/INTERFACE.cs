@@ -32,6 +32,11 @@ namespace SuperMap.RealEstate.FrameWork.Platform.References
         }
 
         /// <summary>
+        /// 接口名称
+        /// </summary>
+        public string INTERFACE_NAME { get; set; }
+
+        /// <summary>
         /// 控制器
         /// </summary>
         public string INTERFACE_CONTROLLER { get; set; }

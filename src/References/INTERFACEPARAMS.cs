@@ -14,5 +14,25 @@ namespace SuperMap.RealEstate.FrameWork.Platform.References
         public INTERFACEPARAMS(DataRow dataRow) : base(dataRow) { }
         public INTERFACEPARAMS(DataRow dataRow, IBusinessModel outer) : base(dataRow, outer) { }
         public INTERFACEPARAMS(DataRow dataRow, Transaction transaction) : base(dataRow, transaction) { }
+
+        /// <summary>
+        /// 接口ID
+        /// </summary>
+        public int? INTERFACE_ID { get; set; }
+
+        /// <summary>
+        /// 参数名称
+        /// </summary>
+        public string INTERFACEPARAMS_NAME { get; set; }
+
+        /// <summary>
+        /// 参数格式
+        /// </summary>
+        public short? INTERFACEPARAMS_FORMAT { get; set; }
+
+        /// <summary>
+        /// 参数说明
+        /// </summary>
+        public string INTERFACEPARAMS_COMMENT { get; set; }
     }
 }

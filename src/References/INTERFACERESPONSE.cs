@@ -14,5 +14,15 @@ namespace SuperMap.RealEstate.FrameWork.Platform.References
         public INTERFACERESPONSE(DataRow dataRow) : base(dataRow) { }
         public INTERFACERESPONSE(DataRow dataRow, IBusinessModel outer) : base(dataRow, outer) { }
         public INTERFACERESPONSE(DataRow dataRow, Transaction transaction) : base(dataRow, transaction) { }
+
+        /// <summary>
+        /// 接口ID
+        /// </summary>
+        public int? INTERFACE_ID { get; set; }
+
+        /// <summary>
+        /// 响应模型ID
+        /// </summary>
+        public int? INTERFACEMODEL_ID { get; set; }
     }
 }
