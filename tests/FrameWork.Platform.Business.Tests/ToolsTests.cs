@@ -29,6 +29,11 @@ namespace FrameWork.Platform.Business.Tests
         public ToolsTests()
         {
             Directory.CreateDirectory(_folder);
+            // 每个测试只认自己写下的日志
+            if (Directory.Exists(LogUtil.LogDirectory))
+            {
+                Directory.Delete(LogUtil.LogDirectory, true);
+            }
             // 页面请求上下文（上传时用于 Server.UrlEncode），如在 ASP.NET 宿主中：应用路径先于 System.Web 配置设定
             AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
