@@ -107,7 +107,7 @@ namespace SuperMap.RealEstate.ServiceModel
         public bool Search()
         {
             string where = string.Join(" AND ", _searchParameters.Keys.Select(k => k + " = :" + k));
-            return LoadFirst(Query("SELECT * FROM " + TableName + (where == "" ? "" : " WHERE " + where), _searchParameters));
+            return LoadFirst(FillDataTable(where == "" ? "" : "WHERE " + where, _searchParameters));
         }
 
         /// <summary>
@@ -115,8 +115,7 @@ namespace SuperMap.RealEstate.ServiceModel
         /// </summary>
         public bool Select()
         {
-            return LoadFirst(Query("SELECT * FROM " + TableName + " WHERE " + KeyName + " = :KEY",
-                new Dictionary<string, object> { { "KEY", KeyProperty.GetValue(this) } }));
+            return LoadFirst(FillDataTable("WHERE " + KeyName + " = :KEY", new Dictionary<string, object> { { "KEY", KeyProperty.GetValue(this) } }));
         }
 
         public void ResetProperty()
@@ -134,12 +133,8 @@ namespace SuperMap.RealEstate.ServiceModel
         public virtual void Insert()
         {
             Dictionary<string, object> values = Columns.Where(p => p.GetValue(this) != null).ToDictionary(p => p.Name.ToUpperInvariant(), p => p.GetValue(this));
-            string sql = "INSERT INTO " + TableName + " (" + string.Join(", ", values.Keys) + ") VALUES (" +
-                         string.Join(", ", values.Keys.Select(k => ":" + k)) + ") RETURNING " + KeyName;
-            if (values.Count == 0)
-            {
-                sql = "INSERT INTO " + TableName + " DEFAULT VALUES RETURNING " + KeyName;
-            }
+            string sql = "INSERT INTO " + TableName + (values.Count == 0 ? " DEFAULT VALUES" :
+                         " (" + string.Join(", ", values.Keys) + ") VALUES (" + string.Join(", ", values.Keys.Select(k => ":" + k)) + ")") + " RETURNING " + KeyName;
             object key = Query(sql, values).Rows[0][0];
             KeyProperty?.SetValue(this, ToPropertyValue(key, KeyProperty.PropertyType));
         }
