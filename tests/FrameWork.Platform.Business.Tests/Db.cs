@@ -1,6 +1,10 @@
 using System;
 using SuperMap.RealEstate.FrameWork.Platform.Business;
 using SuperMap.RealEstate.ServiceModel;
+using Xunit;
+
+// 测试类依次运行：ToolsTests 设置的 HttpContext 与 AppDomain 数据是进程级状态，Mono 上并行运行时偶有失败与测试宿主崩溃
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace FrameWork.Platform.Business.Tests
 {
