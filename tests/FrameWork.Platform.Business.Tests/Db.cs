@@ -3,7 +3,7 @@ using SuperMap.RealEstate.FrameWork.Platform.Business;
 using SuperMap.RealEstate.ServiceModel;
 using Xunit;
 
-// 测试类依次运行：ToolsTests 设置的 HttpContext 与 AppDomain 数据是进程级状态，Mono 上并行运行时偶有失败与测试宿主崩溃
+// 测试类依次运行：ToolsTests 清空其他测试也在写的日志目录，并设置进程级的 AppDomain 数据；并行时偶有失败，Mono 测试宿主也曾崩溃
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace FrameWork.Platform.Business.Tests
