@@ -12,11 +12,6 @@ namespace FrameWork.Platform.Business.Tests
     /// </summary>
     public class CommonHelperTests
     {
-        private static string[] Lines(StringBuilder stringBuilder)
-        {
-            return stringBuilder.ToString().Replace("\r", "").TrimEnd('\n').Split('\n');
-        }
-
         [Fact]
         public void NamingTypesAndSnippets()
         {
@@ -61,7 +56,7 @@ namespace FrameWork.Platform.Business.Tests
                 "            LogUtil.WriteLog(null, \"查询用户失败！失败原因：\" + ex.Message + \"\\r\\n\" + Parameter,",
                 "                DateTime.Now.ToString(\"yyyyMMdd\") + \"_User\");",
                 "            return Ok(Method.Common.ReturnJson(999, \"查询失败\" + ex.Message));", "        }",
-            }, Lines(code));
+            }, InterfaceCodeTests.Lines(code.ToString()));
 
             code.Clear();
             CommonHelper.SetDateInitialValue(code, "2", "YYYY-MM-DD", false);
@@ -74,7 +69,7 @@ namespace FrameWork.Platform.Business.Tests
                 "            initialValue: moment().add(-1, 'week').format('YYYY-MM-DD')",
                 "            initialValue: [moment().add(-1, 'month').format('YYYY-MM'), moment().add(-1, 'day').format('YYYY-MM')],",
                 "        sorter: true,", "        defaultSortOrder: 'descend',",
-            }, Lines(code));
+            }, InterfaceCodeTests.Lines(code.ToString()));
         }
 
         [Fact]

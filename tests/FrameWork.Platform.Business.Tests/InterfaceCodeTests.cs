@@ -51,7 +51,7 @@ namespace FrameWork.Platform.Business.Tests
             fields.Rows.Add(row);
         }
 
-        private static string[] Lines(string code)
+        internal static string[] Lines(string code)
         {
             return code.Replace("\r", "").TrimEnd('\n').Split('\n');
         }
