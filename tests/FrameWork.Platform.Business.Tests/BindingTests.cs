@@ -42,9 +42,9 @@ namespace FrameWork.Platform.Business.Tests
                 Interfaces(transaction, out user, out list, out export);
                 List<ListItemEx> items = new List<ListItemEx>();
                 new INTERFACE(transaction).BindingDropdownlist(items, false);
-                Assert.Equal("0:Tool=Tool|1:导出=" + export + "|0:用户管理=User|2:获取列表=" + list + "|1:用户【api/User】=" + user + "|1:获取列表【分页】=" + list,
+                Assert.Equal("0:Tool=Tool|1:导出=" + export + "|0:用户管理=User|1:用户【api/User】=" + user + "|2:获取列表=" + list + "|1:获取列表【分页】=" + list,
                     Describe(items));
-                Assert.Equal(new[] { false, true, false, true, false, true }, items.Select(i => i.Enabled));
+                Assert.Equal(new[] { false, true, false, false, true, true }, items.Select(i => i.Enabled));
 
                 int model = Db.Insert(transaction, "INTERFACEMODEL", "INTERFACEMODEL_PID, INTERFACEMODEL_NAME, INTERFACEMODEL_COMMENT", "-1, 'UserModel', '用户(模型)'");
                 int field = Db.Insert(transaction, "INTERFACEMODEL", "INTERFACEMODEL_PID, INTERFACEMODEL_NAME, INTERFACEMODEL_COMMENT", model + ", 'USER_NAME', '用户名（姓名）'");

@@ -66,7 +66,7 @@ namespace FrameWork.Platform.Business.Tests
             CommonHelper.SetFieldSort(code, "0", 2);
             Assert.Equal(new[]
             {
-                "            initialValue: moment().add(-1, 'week').format('YYYY-MM-DD')",
+                "            initialValue: moment().add(-1, 'week').format('YYYY-MM-DD'),",
                 "            initialValue: [moment().add(-1, 'month').format('YYYY-MM'), moment().add(-1, 'day').format('YYYY-MM')],",
                 "        sorter: true,", "        defaultSortOrder: 'descend',",
             }, InterfaceCodeTests.Lines(code.ToString()));

@@ -108,7 +108,7 @@ namespace FrameWork.Platform.Business.Tests
         }
 
         [Fact]
-        public void GetIndex_TreeAttachmentAndChartRow()
+        public void GetIndex_TreeNestedSummaryAttachmentAndChartRow()
         {
             WebPageCodeModel tree = Page();
             tree.treeViewModel = Filled(new TreeViewModel { TreeViewWidth = "250", TreeViewType = "1", DataMode = "1000", DataAuthority = "1", SearchParams = "SERVERPART_ID", SelectFresh = "1" });
@@ -118,6 +118,21 @@ namespace FrameWork.Platform.Business.Tests
             Assert.Contains("    const { loading: treeLoading, data: treeView = [] } = useRequest(() => { return getServerpartTree(currentUser?.ProvinceCode) })\n", index);
             Assert.Contains("                    colSpan={!collapsible ? \"250\" : \"60px\"}\n", index);
             Assert.Contains("<ProTable<StaffModel>", index);
+
+            WebPageCodeModel nested = Page();
+            nested.ListType = 2;
+            nested.tableLayoutModel.SummaryTitle = "合计";
+            nested.dtGVEModel.Rows[1]["DataSummary"] = 2;
+            nested.dtEditor.Rows[1]["INTERFACEMODEL_NAME"] = "STAFF_PID";
+            nested.dtEditor.Rows[1]["ControlType"] = 1;
+            nested.dtEditor.Rows[1]["FieldExplainField"] = "";
+            index = WebPageCodeHelper.GetIndex(nested.dtGVEModel, nested).ToString().Replace("\r", "");
+            Assert.Contains(", Image, Typography, Modal, Form,", index);
+            Assert.Contains("\nconst { Text } = Typography;\n", index);
+            Assert.Contains("\n    const [staffTree, setStaffTree] = useState<any[]>();", index);
+            Assert.Contains("\n                    setStaffTree(data);\n", index);
+            Assert.Contains("                                name=\"STAFF_PID\"\n", index);
+            Assert.Contains("\n                                    treeData={staffTree}\n", index);
 
             WebPageCodeModel attachment = Page();
             attachment.attachmentLayoutModel = Filled(new AttachmentLayoutModel { Attachment_Type = "2", UploadAttachment = true, ShowAttachmentValue = "1", Attachment_Field = "STAFF_PHOTO", Accept_Type = ".jpg,.png" });

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using Newtonsoft.Json.Linq;
 using SuperMap.RealEstate.FrameWork.Platform.Business;
+using SuperMap.RealEstate.ServiceModel;
 using Xunit;
 
 namespace FrameWork.Platform.Business.Tests
@@ -76,7 +77,7 @@ namespace FrameWork.Platform.Business.Tests
                 "        #endregion", "        /**/",
             }, lines.Take(19));
             Assert.Contains("        public string NAME", lines);
-            Assert.Contains("        public string NAME_A", lines);
+            Assert.Contains("        public decimal? NAME_A", lines);
             Assert.Contains("        /// 甲类", lines);
             Assert.Contains("        public string OPERATE_MONTH", lines);
             Assert.Contains("        #region AMOUNT 金额合计值", lines);
@@ -163,6 +164,31 @@ namespace FrameWork.Platform.Business.Tests
             INTERFACE.BuildHelperParams(rows, parameters, ref helper);
             Assert.Equal("string StaffId, string StaffName, string StartDate, string EndDate,\r\n            string Amount", helper);
             Assert.Equal(new[] { "StaffId", "StaffName", "StartDate", "EndDate", "Amount" }, parameters.Keys);
+        }
+
+        [Fact]
+        public void BuildInterfaceParams_ReadsSearchAndHeaderFieldsStoredInTheModel()
+        {
+            using (Transaction transaction = new Transaction())
+            {
+                int id = Db.Insert(transaction, "INTERFACE", "INTERFACE_NAME, INTERFACE_ROUTE, INTERFACE_TYPE", "'获取列表', 'api/Project/GetProjectList', 1");
+                int model = Db.Insert(transaction, "INTERFACEMODEL", "INTERFACEMODEL_PID, INTERFACEMODEL_NAME", "-1, 'ProjectSearchModel'");
+                string columns = "INTERFACEMODEL_PID, INTERFACEMODEL_NAME, INTERFACEMODEL_COMMENT, INTERFACEMODEL_FORMAT, DATE_FIELD, SEARCH_FIELD, HEADER_FIELD";
+                Db.Insert(transaction, "INTERFACEMODEL", columns, model + ", 'PROJECT_ID', '项目编号', 1, 0, null, 'ProjectId'");
+                Db.Insert(transaction, "INTERFACEMODEL", columns, model + ", 'START_DATE', '开工日期', 2, 1, 'START_BEGIN,START_END', null");
+                Db.Insert(transaction, "INTERFACEPARAMS", "INTERFACE_ID, INTERFACEMODEL_ID", id + ", " + model);
+                DataTable fields = INTERFACE.GetInterfaceDatas(transaction, 4, id);
+                CommonHelper.InitialInterfaceGridViewEx(fields);
+                DataRow[] rows = fields.Select("INTERFACEMODEL_PID = " + model, "INTERFACEMODEL_ID");
+                rows[0]["ColumnParamsRename"] = "ProjectId";
+                Dictionary<string, string> parameters = new Dictionary<string, string>();
+                string header = "", paramsStr = "", paramsLog = "", paramsHelper = "", sort = "";
+                INTERFACE.BuildInterfaceParams(rows, new DataRow[0], "ProjectId", parameters, ref header, ref paramsStr, ref paramsLog, ref paramsHelper, ref sort);
+
+                Assert.Equal("            ProjectId = GetIntHeader(\"ProjectId\", ProjectId);\r\n", header);
+                Assert.Equal("string ProjectId = \"\", string START_BEGIN = \"\", string START_END = \"\",\r\n            ", paramsStr);
+                Assert.Equal(new[] { "ProjectId", "START_BEGIN", "START_END" }, parameters.Keys);
+            }
         }
 
         [Fact]

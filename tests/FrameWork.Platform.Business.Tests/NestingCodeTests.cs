@@ -15,10 +15,12 @@ namespace FrameWork.Platform.Business.Tests
         [Fact]
         public void NestingInterfaceAndHelper_UseTheSelectedSearchFields()
         {
-            DropDownListEx searchField = new DropDownListEx { SelectedValue = "STAFF_PID,STAFF_NAME" };
+            DropDownListEx searchField = new DropDownListEx { SelectedValue = "STAFF_PID,STAFF_NAME,START_BEGIN,START_END" };
             searchField.Items.Add(new ListItemEx { Value = "STAFF_ID", Text = "STAFF_ID【员工编号】" });
             searchField.Items.Add(new ListItemEx { Value = "STAFF_PID", Text = "STAFF_PID【上级编号,NUMBER】" });
             searchField.Items.Add(new ListItemEx { Value = "STAFF_NAME", Text = "STAFF_NAME【员工姓名,VARCHAR2】" });
+            searchField.Items.Add(new ListItemEx { Value = "START_BEGIN", Text = "START_BEGIN【入职日期(开始时间),DATE】" });
+            searchField.Items.Add(new ListItemEx { Value = "START_END", Text = "START_END【入职日期(结束时间),DATE】" });
             INTERFACE staffInterface = new INTERFACE { INTERFACE_ROUTE = "Staff", INTERFACE_CONTROLLER = "Personnel" };
             string controller, helper;
 
@@ -29,6 +31,7 @@ namespace FrameWork.Platform.Business.Tests
                 Db.Insert(transaction, "DATABASECOLUMN", columns, table + ", 'STAFF_ID', '员工编号', 'NUMBER', 10, 1, 0, 0, 1");
                 Db.Insert(transaction, "DATABASECOLUMN", columns, table + ", 'STAFF_PID', '上级编号', 'NUMBER', 10, 2, 1, 0, 0");
                 Db.Insert(transaction, "DATABASECOLUMN", columns, table + ", 'STAFF_NAME', '员工姓名', 'VARCHAR2', null, 3, 0, 1, 0");
+                Db.Insert(transaction, "DATABASECOLUMN", columns + ", DATE_FIELD, SEARCH_FIELD", table + ", 'ENTRY_DATE', '入职日期', 'DATE', null, 4, 0, 0, 0, 1, 'START_BEGIN,START_END'");
                 DataTable staffColumns = new DATABASECOLUMN(transaction).FillDataTable("WHERE DATABASETABLE_ID = " + table);
                 staffColumns.TableName = "员工";
 
@@ -41,16 +44,26 @@ namespace FrameWork.Platform.Business.Tests
             }
 
             Assert.Contains("    public class StaffNewController : BaseController\n", controller);
-            Assert.Contains("        /// <param name=\"STAFF_PID\">上级编号</param>\n        /// <param name=\"STAFF_NAME\">员工姓名</param>\n        /// <param name=\"SearchKey\">模糊查询内容</param>\n", controller);
+            Assert.Contains("        /// <param name=\"STAFF_NAME\">员工姓名</param>\n        /// <param name=\"START_BEGIN\">入职日期(开始时间)</param>\n" +
+                            "        /// <param name=\"START_END\">入职日期(结束时间)</param>\n        /// <param name=\"SearchKey\">模糊查询内容</param>\n", controller);
             Assert.Contains("        [Route(\"Personnel/GetNestingStaffList\")]\n", controller);
-            Assert.Contains("        public IHttpActionResult GetNestingStaffList(string STAFF_PID = \"-1\", string STAFF_NAME = null, string SearchKey = null)\n", controller);
-            Assert.Contains("        public IHttpActionResult GetNestingStaffTree(string STAFF_PID = \"-1\", string STAFF_NAME = null, string SearchKey = null)\n", controller);
-            Assert.Contains("            string Parameter = \"入参信息：上级编号【\" + STAFF_PID + \"】, 员工姓名【\" + STAFF_NAME + \"】模糊查询内容【\" + SearchKey + \"】\";\n", controller);
-            Assert.Contains("                List<ESCM.NestingModel<ESCM.StaffModel>> StaffList = ESCG.StaffHelperNew.GetNestingStaffList(\n                    transaction, STAFF_PID, STAFF_NAME, SearchKey);\n", controller);
+            Assert.Contains("        public IHttpActionResult GetNestingStaffList(string STAFF_PID = \"-1\", string STAFF_NAME = null,\n" +
+                            "            string START_BEGIN = null, string START_END = null, string SearchKey = null)\n", controller);
+            Assert.Contains("        public IHttpActionResult GetNestingStaffTree(string STAFF_PID = \"-1\", string STAFF_NAME = null,\n", controller);
+            Assert.Contains("            string Parameter = \"入参信息：上级编号【\" + STAFF_PID + \"】, 员工姓名【\" + STAFF_NAME + \"】,\" + \n" +
+                            "                \"入职日期(开始时间)【\" + START_BEGIN + \"】, 入职日期(结束时间)【\" + START_END + \"】模糊查询内容【\" + SearchKey + \"】\";\n", controller);
+            Assert.Contains("                List<ESCM.NestingModel<ESCM.StaffModel>> StaffList = ESCG.StaffHelperNew.GetNestingStaffList(\n" +
+                            "                    transaction, STAFF_PID, STAFF_NAME, START_BEGIN, START_END, SearchKey);\n", controller);
 
             Assert.Contains("using Business = SuperMap.RealEstate.Personnel.Business;\n", helper);
             Assert.Contains("    public class StaffHelperNew\n", helper);
-            Assert.Contains("        public static List<Model.NestingModel<Model.StaffModel>> GetNestingStaffList(Transaction transaction,\n            string STAFF_PID, string STAFF_NAME, string SearchKey)\n", helper);
+            Assert.Contains("        public static List<Model.NestingModel<Model.StaffModel>> GetNestingStaffList(Transaction transaction,\n" +
+                            "            string STAFF_PID, string STAFF_NAME, string START_BEGIN, string START_END, string SearchKey)\n", helper);
+            Assert.Contains("        public static List<Model.NestingModel<Model.CommonTypeModel>> GetNestingStaffTree(Transaction transaction,\n" +
+                            "            string STAFF_PID, string STAFF_NAME, string START_BEGIN, string START_END, string SearchKey)\n", helper);
+            Assert.Contains("            //查询入职日期\n            if (!string.IsNullOrWhiteSpace(START_BEGIN))\n            {\n" +
+                            "                WhereSQL += (WhereSQL == \"\" ? \"WHERE \" : \" AND \") + \"ENTRY_DATE >= TO_DATE('\" + \n                    START_BEGIN.Split(' ')[0] + \"','YYYY/MM/DD')\";\n" +
+                            "            }\n            if (!string.IsNullOrWhiteSpace(START_END))\n", helper);
             Assert.Contains("            //查询员工姓名\n            if (!string.IsNullOrWhiteSpace(STAFF_NAME))\n            {\n" +
                             "                WhereSQL += (WhereSQL == \"\" ? \"WHERE \" : \" AND \") + \"STAFF_NAME IN ('\" + STAFF_NAME.Replace(\",\", \"','\") + \"')\";\n            }\n", helper);
             Assert.DoesNotContain("//查询上级编号", helper);

@@ -27,6 +27,7 @@ namespace FrameWork.Platform.Business.Tests
                 Db.Insert(transaction, "INTERFACE", columns, host + ", '获取明细【员工】', 'api/Staff/GetStaffDetail', 1, 1");
                 Db.Insert(transaction, "INTERFACE", columns, host + ", '同步数据【员工】', 'api/Staff/SynchroStaff', 2, 1");
                 Db.Insert(transaction, "INTERFACE", columns, host + ", '删除数据【员工】', 'api/Staff/DeleteStaff', 2, 1");
+                Db.Insert(transaction, "INTERFACE", columns, host + ", '导入数据【员工】', 'api/Staff/ImportStaff', 2, 0");
                 int relate = Db.Insert(transaction, "INTERFACE", "INTERFACE_PID, INTERFACE_NAME, INTERFACE_ROUTE, INTERFACE_TYPE", "-1, '证件', 'Cert', 0");
                 int relateDetail = Db.Insert(transaction, "INTERFACE", columns, relate + ", '获取明细【证件】', 'api/Cert/GetCertDetail', 1, 1");
                 string paramColumns = "INTERFACE_ID, INTERFACEPARAMS_NAME, INTERFACEPARAMS_FORMAT, INTERFACEPARAMS_REQUIRED";
@@ -49,6 +50,8 @@ namespace FrameWork.Platform.Business.Tests
             Assert.Contains("export async function getDetail(staffId: number) {\n    const data = await request(`api/Staff/GetStaffDetail?staffId=${staffId}`, {\n", service);
             Assert.Contains("export async function updatestaff(staff: StaffModel) {\n    return request(`api/Staff/SynchroStaff`, {\n", service);
             Assert.Contains("export async function delstaff(staffid: number) {\n    return request(`api/Staff/DeleteStaff?staffid=${staffid}`, {\n", service);
+            Assert.Contains("export async function ImportStaff(params?: StaffParams) {\n", service);
+            Assert.Contains("    return await request(`api/Staff/ImportStaff`, {\n        method: 'POST',\n        data: params,\n        requestType: 'form',\n    });\n", service);
             Assert.Contains("export async function getSubDetail(StaffId: number, CertType?: string) {\n" +
                             "    const data = await request(`api/Cert/GetCertDetail?StaffId=${StaffId}&CertType=${CertType}`, {\n", service);
             Assert.Contains("// 员工统计\nexport async function GetStaffCount(params?: any) {\n    const data = await request('api/Chart/GetStaffCount', {\n" +

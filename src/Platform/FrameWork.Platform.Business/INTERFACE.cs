@@ -123,6 +123,8 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 foreach (DataRow interfaceName in dtInterface.Select("INTERFACE_CONTROLLER = '" + drController.InterfaceName + "'", "INTERFACE_TYPE,INTERFACE_ID"))
                 {
                     ListItemEx itemEx = new ListItemEx();
+                    itemEx.Level = 1;
+                    listItems.Add(itemEx);
                     if (interfaceName["INTERFACE_TYPE"].ToString() == "0")
                     {
                         itemEx.Text = interfaceName["INTERFACE_NAME"]?.ToString() + "【" +
@@ -148,8 +150,6 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         itemEx.Text = interfaceName["INTERFACE_NAME"].ToString();
                         itemEx.Value = interfaceName["INTERFACE_ID"].ToString();
                     }
-                    itemEx.Level = 1;
-                    listItems.Add(itemEx);
                 }
             }
         }
@@ -632,7 +632,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 foreach (DataRow drResponse in JsonHelper.JsonToDataTable(AdvancedConfig[drModelField["INTERFACEMODEL_NAME"].ToString()].ToString()).Rows)
                 {
                     BuildModels(stringBuilder,
-                        drResponse["ResponseRename"].ToString(), ColumnFormat,
+                        drResponse["ResponseRename"].ToString(), CommonHelper.TransferDataType("1"),
                         drResponse["ResponseComments"].ToString(), StartIndex);
                     stringBuilder.AppendLine(CommonHelper.GetTabChar(StartIndex) + "/**/");
                 }
@@ -1417,7 +1417,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                                 _ParamsHelperStr += ", ";
                             }
                         }
-                        if (SearchField.Split(',')[0].Length == 2 && drColumn["DATE_FIELD"].ToString() == "1")
+                        if (SearchField.Split(',').Length == 2 && drColumn["DATE_FIELD"].ToString() == "1")
                         {
                             _ColumnStr += (_ColumnStr == "" ? "" : "\r\n") + CommonHelper.GetTabChar(2) +
                                              "/// <param name=\"" + SearchField.Split(',')[0] +
@@ -1425,6 +1425,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                             _ColumnStr += (_ColumnStr == "" ? "" : "\r\n") + CommonHelper.GetTabChar(2) +
                                              "/// <param name=\"" + SearchField.Split(',')[1] +
                                              "\">" + ColumnComments + "(结束时间)</param>";
+                            _ParamsHelperStr += "string " + SearchField.Split(',')[0] + ", string " + SearchField.Split(',')[1];
                         }
                         else
                         {
@@ -1440,7 +1441,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                                 _DeclareStr += "\r\n";
                             }
                             _DeclareStr += CommonHelper.GetTabChar(3) + "//查询" + ColumnComments + "\r\n";
-                            _DeclareStr += CommonHelper.GetTabChar(3) + "if (!string.IsNullOrWhiteSpace(" + ColumnName.Split(',')[0] + "))\r\n";
+                            _DeclareStr += CommonHelper.GetTabChar(3) + "if (!string.IsNullOrWhiteSpace(" + SearchField.Split(',')[0] + "))\r\n";
                             _DeclareStr += CommonHelper.GetTabChar(3) + "{\r\n";
                             if (drColumn["DATE_FIELD"].ToString() == "1")
                             {

@@ -700,22 +700,22 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             switch (DefaultDateValueType)
             {
                 case "1":
-                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-1, 'day').format('" + DateFormat + "')" : "[moment().add(-1, 'day').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
+                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-1, 'day').format('" + DateFormat + "')," : "[moment().add(-1, 'day').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
                     break;
                 case "2":
-                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-1, 'week').format('" + DateFormat + "')" : "[moment().add(-1, 'week').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
+                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-1, 'week').format('" + DateFormat + "')," : "[moment().add(-1, 'week').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
                     break;
                 case "3":
-                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-1, 'month').format('" + DateFormat + "')" : "[moment().add(-1, 'month').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
+                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-1, 'month').format('" + DateFormat + "')," : "[moment().add(-1, 'month').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
                     break;
                 case "4":
-                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-3, 'month').format('" + DateFormat + "')" : "[moment().add(-3, 'month').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
+                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-3, 'month').format('" + DateFormat + "')," : "[moment().add(-3, 'month').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
                     break;
                 case "5":
-                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-6, 'month').format('" + DateFormat + "')" : "[moment().add(-6, 'month').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
+                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-6, 'month').format('" + DateFormat + "')," : "[moment().add(-6, 'month').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
                     break;
                 case "6":
-                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-1, 'year').format('" + DateFormat + "')" : "[moment().add(-1, 'year').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
+                    stringBuilder.AppendLine(GetTabChar(3) + "initialValue: " + (!IsDateRange ? "moment().add(-1, 'year').format('" + DateFormat + "')," : "[moment().add(-1, 'year').format('" + DateFormat + "'), moment().add(-1, 'day').format('" + DateFormat + "')]," + ""));
                     break;
             }
         }

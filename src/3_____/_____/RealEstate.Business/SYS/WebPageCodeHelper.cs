@@ -192,7 +192,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
 
             if (webPageCodeModel.ListType == 2)
             {
-                newString.AppendLine(CommonHelper.GetTabChar(1) + "const [" + webPageCodeModel.InterfaceClassName + "Tree, set" + webPageCodeModel.InterfaceClassName + "Tree] = useState<any[]>(); // 树结构数据菜单 用于弹出编辑时选择上级角色");
+                newString.AppendLine(CommonHelper.GetTabChar(1) + "const [" + webPageCodeModel.InterfaceClassName.ToLower() + "Tree, set" + webPageCodeModel.InterfaceClassName + "Tree] = useState<any[]>(); // 树结构数据菜单 用于弹出编辑时选择上级角色");
             }
 
             if (layoutModel.ShowExportExcel)

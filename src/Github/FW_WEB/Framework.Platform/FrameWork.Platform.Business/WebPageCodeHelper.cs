@@ -398,7 +398,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                             else
                             {
                                 _Service.AppendLine(CommonHelper.GetTabChar(2) + "method: 'POST',");
-                                _Service.AppendLine(CommonHelper.GetTabChar(2) + "data: " + ServiceModelName + ",");
+                                _Service.AppendLine(CommonHelper.GetTabChar(2) + "data: params,");
                                 _Service.AppendLine(CommonHelper.GetTabChar(2) + "requestType: 'form',");
                             }
                             _Service.AppendLine(CommonHelper.GetTabChar(1) + "});");

@@ -80,7 +80,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             stringBuilder.AppendLine("import ProForm, { ProFormDatePicker, ProFormDigit, ProFormSelect, ProFormText, ProFormTextArea, ProFormUploadButton } from '@ant-design/pro-form';");
             stringBuilder.AppendLine("import { " + (treeViewWidth != "" && usedDefinedModeValue != "" ? "DiffTwoTone, " : "") + "MenuFoldOutlined, PlusOutlined, ExclamationCircleOutlined } from '@ant-design/icons';");
             stringBuilder.AppendLine("import { PageContainer } from '@ant-design/pro-layout';");
-            stringBuilder.AppendLine("import { Button, Col, Drawer, message, Row, Popconfirm, Space, Image" + (treeViewWidth != "" ? ((treeViewType == "2") ? ", Menu, Avatar" : ", Tree") + (usedDefinedModeValue != "" ? ", Alert" : "") : "") + (toolBar != "" ? ", Typography" : "") + ", Modal, Form, Switch, Upload, Tooltip, Descriptions, TreeSelect } from 'antd';");
+            stringBuilder.AppendLine("import { Button, Col, Drawer, message, Row, Popconfirm, Space, Image" + (treeViewWidth != "" ? ((treeViewType == "2") ? ", Menu, Avatar" : ", Tree") + (usedDefinedModeValue != "" ? ", Alert" : "") : "") + (toolBar != "" || !string.IsNullOrWhiteSpace(webPageCodeModel.tableLayoutModel.SummaryTitle) ? ", Typography" : "") + ", Modal, Form, Switch, Upload, Tooltip, Descriptions, TreeSelect } from 'antd';");
             stringBuilder.AppendLine("");
             stringBuilder.AppendLine("import type { CurrentUser } from \"umi\";");
             stringBuilder.AppendLine("import type { ConnectState } from '@/models/connect';");
