@@ -16,10 +16,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable recordTable = this.FillDataTable(whereSQLString, Parameters);
             foreach (DataRow row in recordTable.Rows)
             {
-                using (BEHAVIORRECORD item = new BEHAVIORRECORD(row, this))
-                {
-                    list.Add(item);
-                }
+                list.Add(new BEHAVIORRECORD(row, this));
             }
             return list;
         }

@@ -23,10 +23,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable recordTable = this.FillDataTable(whereSQLString, Parameters);
             foreach (DataRow row in recordTable.Rows)
             {
-                using (BUSINESSAPPROVAL item = new BUSINESSAPPROVAL(row, this))
-                {
-                    list.Add(item);
-                }
+                list.Add(new BUSINESSAPPROVAL(row, this));
             }
             return list;
         }

@@ -16,10 +16,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable recordTable = this.FillDataTable(whereSQLString, Parameters);
             foreach (DataRow row in recordTable.Rows)
             {
-                using (ANTDROUTE item = new ANTDROUTE(row, this))
-                {
-                    list.Add(item);
-                }
+                list.Add(new ANTDROUTE(row, this));
             }
             return list;
         }

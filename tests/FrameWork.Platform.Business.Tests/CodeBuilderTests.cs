@@ -75,7 +75,7 @@ namespace FrameWork.Platform.Business.Tests
             {
                 { "FChartSession", ChartCodeTests.Setting("5") },
                 { "dtTable", table },
-                { "Config", JObject.Parse("{ 'Items': [ { 'n': 1 }, { 'n': 2 } ] }") },
+                { "Config", JObject.Parse("{ 'Title': '员工', 'Items': [ { 'n': 1 }, { 'n': 2 } ] }") },
             };
         }
 
@@ -121,7 +121,7 @@ namespace FrameWork.Platform.Business.Tests
                 Assert.Equal(2, rows.Select(chartSession + " AND CONTROL_ID = 'ParamsDataList'").Length);
                 Assert.Equal(8, rows.Select(chartSession + " AND CONTROL_ID = 'ChartConfigList'").Length);
                 Assert.Equal(new[] { "{\"NAME\":\"甲\"}", "{\"NAME\":\"乙\"}" }, rows.Select("CODEBUILDER_PID = " + sessions[1]["CODEBUILDER_ID"], "CODEBUILDER_ID").Select(r => r["CONTROL_VALUE"].ToString()));
-                Assert.Equal(new[] { "Items|{\"n\":1}", "Items|{\"n\":2}" }, rows.Select("CODEBUILDER_PID = " + sessions[2]["CODEBUILDER_ID"], "CODEBUILDER_ID").Select(r => r["CONTROL_ID"] + "|" + r["CONTROL_VALUE"]));
+                Assert.Equal(new[] { "Title|员工", "Items|{\"n\":1}", "Items|{\"n\":2}" }, rows.Select("CODEBUILDER_PID = " + sessions[2]["CODEBUILDER_ID"], "CODEBUILDER_ID").Select(r => r["CONTROL_ID"] + "|" + r["CONTROL_VALUE"]));
 
                 CODEBUILDER other = CODEBUILDER.InsertData(transaction, -1, 8, "chart.tsx", "/src/", 12, null, "", "图表");
                 Assert.Equal(other.CODEBUILDER_GUID, CommonHelper.SaveCodeBuilder(other, page.Controls, SaveTypes, new List<string>(), new Dictionary<string, object> { { "dtTable", new DataTable() } }));
@@ -165,6 +165,7 @@ namespace FrameWork.Platform.Business.Tests
                 Assert.Equal(8, ((JArray)chart["ChartConfigList"]).Count);
                 Assert.Equal(new[] { "甲", "乙" }, ((JArray)sessions["dtTable"]).Select(t => (string)t["NAME"]));
                 Assert.Equal(new[] { 1, 2 }, ((JArray)((JObject)sessions["Config"])["Items"]).Select(t => (int)t["n"]));
+                Assert.Equal("员工", (string)((JObject)sessions["Config"])["Title"]);
 
                 Assert.Throws<System.ArgumentException>(() => CommonHelper.ReadCodeBuilder(transaction, fresh.Controls, "1 OR 1=1", 9));
             }

@@ -51,7 +51,7 @@ namespace FrameWork.Platform.Business.Tests
             CommonHelper.BuildCatchCode(code, "查询用户", "User", 2);
             Assert.Equal(new[]
             {
-                "    /// <summary>", "    /// 用户", "    /// </summary>", "        /// <param name=\"id\">编号</param>",
+                "    /// <summary>", "    /// 用户", "    /// </summary>", "    /// <param name=\"id\">编号</param>",
                 "        catch (Exception ex)", "        {", "            //事务回滚", "            transaction.Rollback();",
                 "            LogUtil.WriteLog(null, \"查询用户失败！失败原因：\" + ex.Message + \"\\r\\n\" + Parameter,",
                 "                DateTime.Now.ToString(\"yyyyMMdd\") + \"_User\");",

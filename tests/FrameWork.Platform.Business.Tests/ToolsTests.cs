@@ -185,7 +185,7 @@ namespace FrameWork.Platform.Business.Tests
             Assert.Equal("2:0", one.Items.Single().Value + ":" + one.Items.Single().Level);
             DropDownListEx some = new DropDownListEx();
             CommonHelper.CopyDropDownlist(source, some, new List<string> { "1", "3" });
-            Assert.Equal(new[] { "1:0", "3:1" }, some.Items.Select(i => i.Value + ":" + i.Level));
+            Assert.Equal(new[] { "1:0", "3:0" }, some.Items.Select(i => i.Value + ":" + i.Level));
 
             source.SelectedValue = "3,1";
             Assert.Equal("员工【STAFF】,部门【DEPT】", CommonHelper.GetSelectedContent(source));

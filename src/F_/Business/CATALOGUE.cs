@@ -55,10 +55,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable dataTable = this.FillDataTable(whereSQLString, Parameters);
             foreach (DataRow dr in dataTable.Rows)
             {
-                using (CATALOGUE cATALOGUE = new CATALOGUE(dr, this))
-                {
-                    rets.Add(cATALOGUE);
-                }
+                rets.Add(new CATALOGUE(dr, this));
             }
             return rets;
         }

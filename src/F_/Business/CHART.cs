@@ -65,10 +65,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable dataTable = this.FillDataTable(whereSQLString, Parameters);
             foreach (DataRow dr in dataTable.Rows)
             {
-                using (CHART cHART = new CHART(dr, this))
-                {
-                    rets.Add(cHART);
-                }
+                rets.Add(new CHART(dr, this));
             }
             return rets;
         }

@@ -64,10 +64,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             var result = new List<INTERFACE>();
             foreach (DataRow dr in FillDataTable(whereSQLString, Parameters).Rows)
             {
-                using (var interface_ = new INTERFACE(dr, this))
-                {
-                    result.Add(interface_);
-                }
+                result.Add(new INTERFACE(dr, this));
             }
 
             return result;
@@ -1402,7 +1399,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         HasKey = true;
                     }
                 }
-                if (HasKey && drColumn["COLUMN_SEARCHKEY"].ToString() != "1")
+                if (HasKey || drColumn["COLUMN_SEARCHKEY"].ToString() == "1")
                 {
                     if (drColumn["COLUMN_SEARCHKEY"].ToString() != "1")
                     {
@@ -1448,51 +1445,59 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                                 switch (drColumn["DATA_TYPE"].ToString())
                                 {
                                     case "DATE":
-                                        _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " >= TO_DATE('\" + \r\n";
-                                        _DeclareStr += CommonHelper.GetTabChar(5) + SearchField.Split(',')[0] + ".Split(' ')[0] + \"','YYYY/MM/DD')\";\r\n";
+                                        _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " >= TO_DATE(:" + SearchField.Split(',')[0] + ",'YYYY/MM/DD')\";\r\n";
+                                        _DeclareStr += CommonHelper.GetTabChar(4) + "parameters.Add(\"" + SearchField.Split(',')[0] + "\", " + SearchField.Split(',')[0] + ".Split(' ')[0]);\r\n";
                                         if (SearchField.Split(',').Length == 2)
                                         {
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "}\r\n";
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "if (!string.IsNullOrWhiteSpace(" + SearchField.Split(',')[1] + "))\r\n";
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "{\r\n";
-                                            _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " < TO_DATE('\" + \r\n";
-                                            _DeclareStr += CommonHelper.GetTabChar(5) + SearchField.Split(',')[1] + ".Split(' ')[0] + \"','YYYY/MM/DD') + 1\";\r\n";
+                                            _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " < TO_DATE(:" + SearchField.Split(',')[1] + ",'YYYY/MM/DD') + 1\";\r\n";
+                                            _DeclareStr += CommonHelper.GetTabChar(4) + "parameters.Add(\"" + SearchField.Split(',')[1] + "\", " + SearchField.Split(',')[1] + ".Split(' ')[0]);\r\n";
                                         }
                                         break;
                                     case "NUMBER":
-                                        _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"SUBSTR(" + ColumnName + ",1,8) >= \r\n";
+                                        _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"SUBSTR(" + ColumnName + ",1,8) >= \" + \r\n";
                                         _DeclareStr += CommonHelper.GetTabChar(5) + "DateTime.Parse(" + SearchField.Split(',')[0] + ").ToString(\"yyyyMMdd\");\r\n";
                                         if (SearchField.Split(',').Length == 2)
                                         {
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "}\r\n";
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "if (!string.IsNullOrWhiteSpace(" + SearchField.Split(',')[1] + "))\r\n";
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "{\r\n";
-                                            _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"SUBSTR(" + ColumnName + ",1,8) <= \r\n";
+                                            _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"SUBSTR(" + ColumnName + ",1,8) <= \" + \r\n";
                                             _DeclareStr += CommonHelper.GetTabChar(5) + "DateTime.Parse(" + SearchField.Split(',')[1] + ").ToString(\"yyyyMMdd\");\r\n";
                                         }
                                         break;
                                     default:
-                                        _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " >= '\" + " + SearchField.Split(',')[0] + " + \"'\";\r\n";
+                                        _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " >= :" + SearchField.Split(',')[0] + "\";\r\n";
+                                        _DeclareStr += CommonHelper.GetTabChar(4) + "parameters.Add(\"" + SearchField.Split(',')[0] + "\", " + SearchField.Split(',')[0] + ");\r\n";
                                         if (SearchField.Split(',').Length == 2)
                                         {
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "}\r\n";
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "if (!string.IsNullOrWhiteSpace(" + SearchField.Split(',')[1] + "))\r\n";
                                             _DeclareStr += CommonHelper.GetTabChar(3) + "{\r\n";
-                                            _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " <= '\" + " + SearchField.Split(',')[1] + " + \"'\";\r\n";
+                                            _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " <= :" + SearchField.Split(',')[1] + "\";\r\n";
+                                            _DeclareStr += CommonHelper.GetTabChar(4) + "parameters.Add(\"" + SearchField.Split(',')[1] + "\", " + SearchField.Split(',')[1] + ");\r\n";
                                         }
                                         break;
                                 }
                             }
                             else
                             {
+                                _DeclareStr += CommonHelper.GetTabChar(4) + "string InSQL = \"\";\r\n";
+                                _DeclareStr += CommonHelper.GetTabChar(4) + "foreach (string value in " + SearchField.Split(',')[0] + ".Split(','))\r\n";
+                                _DeclareStr += CommonHelper.GetTabChar(4) + "{\r\n";
+                                _DeclareStr += CommonHelper.GetTabChar(5) + "InSQL += (InSQL == \"\" ? \":\" : \", :\") + \"" + ColumnName + "\" + parameters.Count;\r\n";
                                 if (drColumn["DATA_TYPE"].ToString() == "NUMBER")
                                 {
-                                    _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " IN (\" + " + ColumnName + " + \")\";\r\n";
+                                    _DeclareStr += CommonHelper.GetTabChar(5) + "parameters.Add(\"" + ColumnName + "\" + parameters.Count, decimal.Parse(value));\r\n";
                                 }
                                 else
                                 {
-                                    _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " IN ('\" + " + ColumnName + ".Replace(\",\", \"','\") + \"')\";\r\n";
+                                    _DeclareStr += CommonHelper.GetTabChar(5) + "parameters.Add(\"" + ColumnName + "\" + parameters.Count, value);\r\n";
                                 }
+                                _DeclareStr += CommonHelper.GetTabChar(4) + "}\r\n";
+                                _DeclareStr += CommonHelper.GetTabChar(4) + WhereSQL + " \"" + ColumnName + " IN (\" + InSQL + \")\";\r\n";
                             }
                             _DeclareStr += CommonHelper.GetTabChar(3) + "}";
                         }
@@ -1520,9 +1525,10 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "List<Model.NestingModel<Model." + _ClassName + "Model>> nestingModelList = new List<Model.NestingModel<Model." + _ClassName + "Model>>();");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "//赋值sql语句");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "string WhereSQL = \"\";");
+            _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "Dictionary<string, object> parameters = new Dictionary<string, object>();");
             _ApiHelper.AppendLine(_DeclareStr);
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "//查询" + _DataTable.TableName + "数据");
-            _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "DataTable dt" + _ClassName + " = new Business." + _ClassName + "(transaction).FillDataTable(WhereSQL);");
+            _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "DataTable dt" + _ClassName + " = new Business." + _ClassName + "(transaction).FillDataTable(WhereSQL, parameters);");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "if (" + _SubStr + " == \"-1\")");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "{");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(4) + "//调用绑定数据的方法");
@@ -1619,9 +1625,10 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "List<Model.NestingModel<Model.CommonTypeModel>> nestingModelList = new List<Model.NestingModel<Model.CommonTypeModel>>();");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "//赋值sql语句");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "string WhereSQL = \"\";");
+            _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "Dictionary<string, object> parameters = new Dictionary<string, object>();");
             _ApiHelper.AppendLine(_DeclareStr);
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "//查询" + _DataTable.TableName + "数据");
-            _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "DataTable dt" + _ClassName + " = new Business." + _ClassName + "(transaction).FillDataTable(WhereSQL);");
+            _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "DataTable dt" + _ClassName + " = new Business." + _ClassName + "(transaction).FillDataTable(WhereSQL, parameters);");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "if (" + _SubStr + " == \"-1\")");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(3) + "{");
             _ApiHelper.AppendLine(CommonHelper.GetTabChar(4) + "//调用绑定数据的方法");

@@ -34,10 +34,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable Items = FillDataTable(whereSQLString, Parameters, 0, 0);
             foreach (DataRow item in Items.Rows)
             {
-                using (CHARTCONFIG chartCONFIG = new CHARTCONFIG(item, this))
-                {
-                    res.Add(chartCONFIG);
-                }
+                res.Add(new CHARTCONFIG(item, this));
             }
             return res;
         }

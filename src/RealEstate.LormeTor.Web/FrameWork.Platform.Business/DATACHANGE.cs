@@ -83,10 +83,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             List<DATACHANGE> list = new List<DATACHANGE>();
             foreach (DataRow dataRow in FillDataTable(whereSQLString, Parameters).Rows)
             {
-                using (DATACHANGE model = new DATACHANGE(dataRow, this))
-                {
-                    list.Add(model);
-                }
+                list.Add(new DATACHANGE(dataRow, this));
             }
             return list;
         }

@@ -82,10 +82,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             List<CODEBUILDER> list = new List<CODEBUILDER>();
             foreach (DataRow dataRow in FillDataTable(whereSQLString, Parameters).Rows)
             {
-                using (CODEBUILDER model = new CODEBUILDER(dataRow, this))
-                {
-                    list.Add(model);
-                }
+                list.Add(new CODEBUILDER(dataRow, this));
             } 
             return list;
         }

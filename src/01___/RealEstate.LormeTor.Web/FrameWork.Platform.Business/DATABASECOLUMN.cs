@@ -80,10 +80,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             List<DATABASECOLUMN> list = new List<DATABASECOLUMN>();
             foreach (DataRow dataRow in FillDataTable(whereSQLString, Parameters).Rows)
             {
-                using (DATABASECOLUMN model = new DATABASECOLUMN(dataRow, this))
-                {
-                    list.Add(model);
-                }
+                list.Add(new DATABASECOLUMN(dataRow, this));
             } 
             return list;
         }

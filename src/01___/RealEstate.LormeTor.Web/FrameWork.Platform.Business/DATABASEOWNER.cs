@@ -82,10 +82,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             List<DATABASEOWNER> list = new List<DATABASEOWNER>();
             foreach (DataRow dataRow in FillDataTable(whereSQLString, Parameters).Rows)
             {
-                using (DATABASEOWNER model = new DATABASEOWNER(dataRow, this))
-                {
-                    list.Add(model);
-                }
+                list.Add(new DATABASEOWNER(dataRow, this));
             } 
             return list;
         }

@@ -80,10 +80,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             List<DATABASETABLE> list = new List<DATABASETABLE>();
             foreach (DataRow dataRow in FillDataTable(whereSQLString, Parameters).Rows)
             {
-                using (DATABASETABLE model = new DATABASETABLE(dataRow, this))
-                {
-                    list.Add(model);
-                }
+                list.Add(new DATABASETABLE(dataRow, this));
             } 
             return list;
         }

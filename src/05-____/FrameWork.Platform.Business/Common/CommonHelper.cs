@@ -265,8 +265,10 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     stream.Write(bs, 0, bs.Length);
                     stream.Close();
                 }
-                StreamReader sr = new StreamReader(((HttpWebResponse)httprequest.GetResponse()).GetResponseStream(), Encoding.UTF8);
-                LogUtil.WriteLog(null, sr.ReadToEnd(), DateTime.Now.ToString("yyyyMMdd") + "_Transmission");
+                using (StreamReader sr = new StreamReader(((HttpWebResponse)httprequest.GetResponse()).GetResponseStream(), Encoding.UTF8))
+                {
+                    LogUtil.WriteLog(null, sr.ReadToEnd(), DateTime.Now.ToString("yyyyMMdd") + "_Transmission");
+                }
 
                 #endregion 传输文件失败（最后判断）
             }
@@ -400,7 +402,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         GroupIndex = listItemEx.GroupIndex,
                         Text = listItemEx.Text,
                         Value = listItemEx.Value,
-                        Level = bindingValues == null || bindingValues.Count > 0 ? listItemEx.Level : 0,
+                        Level = bindingValues == null || bindingValues.Count == 0 ? listItemEx.Level : 0,
                         Enabled = listItemEx.Enabled
                     };
                     dropDownListCopy.Items.Add(selectItemEx);
@@ -527,7 +529,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             {
                 foreach (var parameter in parameters.Keys)
                 {
-                    stringBuilder.AppendLine(GetTabChar(2) + "/// <param name=\"" + parameter + "\">" + parameters[parameter] + "</param>");
+                    stringBuilder.AppendLine(GetTabChar(StartIndex) + "/// <param name=\"" + parameter + "\">" + parameters[parameter] + "</param>");
                 }
             }
         }
@@ -775,8 +777,9 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     UseShellExecute = false
                 }
                 );
+                Task<string> errorTask = ps.StandardError.ReadToEndAsync();
                 LogUtil.WriteLog(null, ps.StandardOutput.ReadToEnd().Replace("\n", "<br/>"), DateTime.Now.ToString("yyyyMMddHHmmss") + "_slnDebug");
-                string slnError = ps.StandardError.ReadToEnd().Replace("\n", "<br/>");
+                string slnError = errorTask.Result.Replace("\n", "<br/>");
                 if (!string.IsNullOrWhiteSpace(slnError))
                 {
                     LogUtil.WriteLog(null, slnError, DateTime.Now.ToString("yyyyMMddHHmmss") + "_slnDebugError");
@@ -809,8 +812,9 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     p.StartInfo.UseShellExecute = false;
                     p.StartInfo.CreateNoWindow = true;
                     p.Start();
+                    Task<string> errorTask = p.StandardError.ReadToEndAsync();
                     LogUtil.WriteLog(null, p.StandardOutput.ReadToEnd().Replace("\n", "<br/>"), DateTime.Now.ToString("yyyyMMddHHmmss") + "_RunBat");
-                    string slnError = p.StandardError.ReadToEnd().Replace("\n", "<br/>");
+                    string slnError = errorTask.Result.Replace("\n", "<br/>");
                     if (!string.IsNullOrWhiteSpace(slnError))
                     {
                         LogUtil.WriteLog(null, slnError, DateTime.Now.ToString("yyyyMMddHHmmss") + "_RunBatError");
@@ -938,10 +942,10 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 {
                     foreach (var jValue in (JObject)keyValue.Value)
                     {
-                        if (jValue.Value is JProperty)
+                        if (jValue.Value is JValue)
                         {
                             CODEBUILDER.InsertData(transaction, codeBuilderS.CODEBUILDER_ID, codeBuilderType, codeBuilderS.FILE_NAME, codeBuilderS.FILE_PATH,
-                                codeBuilderS.INTERFACE_ID, codeBuilderS.INTERFACE_SUBID, jValue.Key, JsonConvert.SerializeObject((jValue.Value as JProperty).Value));
+                                codeBuilderS.INTERFACE_ID, codeBuilderS.INTERFACE_SUBID, jValue.Key, jValue.Value.ToString());
                         }
                         else if (jValue.Value is JArray)
                         {

@@ -68,10 +68,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable dataTable = this.FillDataTable(whereSQLString,Parameters, 0, 0);
             foreach (DataRow dr in dataTable.Rows)
             {
-                using (INTERFACEMODEL entity = new INTERFACEMODEL(dr, this))
-                {
-                    entityCollection.Add(entity);
-                }
+                entityCollection.Add(new INTERFACEMODEL(dr, this));
             }
             return entityCollection;
         }

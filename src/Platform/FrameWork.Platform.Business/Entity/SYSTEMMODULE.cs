@@ -64,10 +64,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable dataTable = this.FillDataTable(whereSQLString,Parameters, 0, 0);
             foreach (DataRow dr in dataTable.Rows)
             {
-                using (SYSTEMMODULE entity = new SYSTEMMODULE(dr, this))
-                {
-                    entityCollection.Add(entity);
-                }
+                entityCollection.Add(new SYSTEMMODULE(dr, this));
             }
             return entityCollection;
         }

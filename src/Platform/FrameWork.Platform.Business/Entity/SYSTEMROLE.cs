@@ -64,10 +64,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable dataTable = this.FillDataTable(whereSQLString,Parameters, 0, 0);
             foreach (DataRow dr in dataTable.Rows)
             {
-                using (SYSTEMROLE entity = new SYSTEMROLE(dr, this))
-                {
-                    entityCollection.Add(entity);
-                }
+                entityCollection.Add(new SYSTEMROLE(dr, this));
             }
             return entityCollection;
         }

@@ -64,10 +64,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable dataTable = this.FillDataTable(whereSQLString,Parameters, 0, 0);
             foreach (DataRow dr in dataTable.Rows)
             {
-                using (MESSAGE entity = new MESSAGE(dr, this))
-                {
-                    entityCollection.Add(entity);
-                }
+                entityCollection.Add(new MESSAGE(dr, this));
             }
             return entityCollection;
         }

@@ -65,10 +65,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             DataTable dataTable = this.FillDataTable(whereSQLString,Parameters, 0, 0);
             foreach (DataRow dr in dataTable.Rows)
             {
-                using (PERMISSIONAPPLY entity = new PERMISSIONAPPLY(dr, this))
-                {
-                    entityCollection.Add(entity);
-                }
+                entityCollection.Add(new PERMISSIONAPPLY(dr, this));
             }
             return entityCollection;
         }
