@@ -129,7 +129,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 _Index.AppendLine(CommonHelper.GetTabChar(9 + StartIndex) + "onPreview: async (file) => {");
                 _Index.AppendLine(CommonHelper.GetTabChar(10 + StartIndex) + "if (file.type && file.type?.indexOf('image/') > -1) { // 未上传的文件 如果是图片类型的");
                 _Index.AppendLine(CommonHelper.GetTabChar(11 + StartIndex) + "if (!file.url && !file.preview) {");
-                _Index.AppendLine(CommonHelper.GetTabChar(12 + StartIndex) + "setPriviewImage(await getBase64(file.lastModifiedDate))");
+                _Index.AppendLine(CommonHelper.GetTabChar(12 + StartIndex) + "setPriviewImage(await getBase64(file))");
                 _Index.AppendLine(CommonHelper.GetTabChar(11 + StartIndex) + "} else {");
                 _Index.AppendLine(CommonHelper.GetTabChar(12 + StartIndex) + "setPriviewImage(file?.url)");
                 _Index.AppendLine(CommonHelper.GetTabChar(11 + StartIndex) + "}");

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Text;
 using Newtonsoft.Json;
 using SuperMap.RealEstate.FrameWork.Platform.Business;
 using SuperMap.RealEstate.FrameWork.Platform.Business.Models;
@@ -108,6 +109,58 @@ namespace FrameWork.Platform.Business.Tests
         }
 
         [Fact]
+        public void GetIndex_WithoutAttachmentLayoutAndEditorControlsClosed()
+        {
+            WebPageCodeModel page = Page();
+            page.attachmentLayoutModel = null;
+            page.dtEditor.Rows.Add(4, "ENTRY_DATE", "入职日期", "0", "1", "0", "", "0");
+            page.dtEditor.Rows.Add(5, "DEPT_PID", "上级部门", "1", "1", "0", "", "0");
+            foreach (DataRow row in page.dtEditor.Select("INTERFACEMODEL_ID > 3"))
+            {
+                row["ShowColumn"] = 1;
+                row["ControlType"] = 0;
+            }
+            page.dtEditor.Rows[2]["FieldExplainField"] = "STAFF_STATE";
+            string index = WebPageCodeHelper.GetIndex(null, page).ToString().Replace("\r", "");
+            Assert.Contains("                            <ProFormDatePicker\n                                name=\"ENTRY_DATE\"\n                                label=\"入职日期\"\n" +
+                            "                                width=\"lg\"\n                            />\n", index);
+            Assert.Contains("                                name=\"DEPT_PID\"\n                                label=\"上级部门\"\n                            />\n                        </Col>\n", index);
+            Assert.EndsWith("}))(StaffTable);\n", index);
+
+            // 页面单独调用：无表格布局、无接口命名设置
+            StringBuilder code = new StringBuilder();
+            page.tableLayoutModel = null;
+            WebPageCodeHelper.BuildListModel(code, page);
+            Assert.Contains("            dataIndex: 'STAFF_NAME', \n", code.ToString().Replace("\r", ""));
+            code.Clear();
+            page = Page();
+            page.interfaceNameSpaceModel = null;
+            WebPageCodeHelper.IndexPageImport(code, page);
+            Assert.Contains("import type { StaffModel } from './data';\n", code.ToString().Replace("\r", ""));
+        }
+
+        [Fact]
+        public void GetIndex_ListOnlyPageWithMenuTreeAndDateTimeRange()
+        {
+            WebPageCodeModel page = Page();
+            page.InterfaceType = 1;
+            page.ListType = 2;
+            page.treeViewModel = Filled(new TreeViewModel { TreeViewWidth = "250", TreeViewType = "2", DataMode = "1000", SearchParams = "SERVERPART_ID", SearchParentParams = "PROVINCE_ID" });
+            page.searchControlModel.DDLStartDate = "START_DATE";
+            page.searchControlModel.DDLEndDate = "END_DATE";
+            page.searchControlModel.DateFormat = "0";
+            string index = WebPageCodeHelper.GetIndex(null, page).ToString().Replace("\r", "");
+            // 只查询的接口没有新增/编辑弹出框
+            Assert.DoesNotContain("handleAddUpdate", index);
+            Assert.DoesNotContain("onDraggaleStart", index);
+            Assert.Contains("            title: '查询时间',\n            dataIndex: 'search_date',\n            valueType: 'dateTimeRange',\n", index);
+            Assert.Contains("                                PROVINCE_ID: currenMenu,\n                                sortstr: sortstr.length ? sortstr.toString() : \"\",\n", index);
+            page.InterfaceType = 2;
+            index = WebPageCodeHelper.GetIndex(null, page).ToString().Replace("\r", "");
+            Assert.Contains("                                PROVINCE_ID: currenMenu,\n                                keyWord: params.searchKey ?", index);
+        }
+
+        [Fact]
         public void GetIndex_TreeNestedSummaryAttachmentAndChartRow()
         {
             WebPageCodeModel tree = Page();
@@ -142,6 +195,7 @@ namespace FrameWork.Platform.Business.Tests
             Assert.Contains("        const data = await getPictureList(record?.STAFF_ID, '1')\n", index);
             Assert.Contains("                                const uploadSuccess = await customUploadRequest(waitUpload, success?.STAFF_ID)\n", index);
             Assert.Contains("                                    accept: '.jpg,.png', // 上传的文件格式\n", index);
+            Assert.Contains("setPriviewImage(await getBase64(file))\n", index);
 
             WebPageCodeModel chart = Page();
             chart.webChartModel = new WebChartModel { FChartValue = "Column", FChartText = "柱状图", FChartTitle = "员工统计", FChartSession = JsonConvert.SerializeObject(ChartCodeTests.Setting("5")) };

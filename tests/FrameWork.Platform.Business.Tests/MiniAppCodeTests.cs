@@ -79,6 +79,7 @@ namespace FrameWork.Platform.Business.Tests
             Assert.Contains("                            name: '近7天',\n", index);
             Assert.Contains("                            name: '一号店',\n", index);
             Assert.Contains("<!-- 日期选项 -->", index);
+            Assert.Contains("                    this.searchTime = [...this.popData.dateList[this.dateIndex].value]\n", index);
 
             Assert.Contains("            <!-- 订单编号 -->\n            <p class=\"contentName\">{{item.ORDER_CODE || ''}}</p>\n", unit);
             Assert.Contains("            <text class=\"typeText\">{{item.ORDER_STATE !== null ?\n                orderState[item.ORDER_STATE] : ''}}</text>\n", unit);

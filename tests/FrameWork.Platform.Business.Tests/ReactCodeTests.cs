@@ -50,7 +50,7 @@ namespace FrameWork.Platform.Business.Tests
             Assert.Contains("export async function getDetail(staffId: number) {\n    const data = await request(`api/Staff/GetStaffDetail?staffId=${staffId}`, {\n", service);
             Assert.Contains("export async function updatestaff(staff: StaffModel) {\n    return request(`api/Staff/SynchroStaff`, {\n", service);
             Assert.Contains("export async function delstaff(staffid: number) {\n    return request(`api/Staff/DeleteStaff?staffid=${staffid}`, {\n", service);
-            Assert.Contains("export async function ImportStaff(params?: StaffParams) {\n", service);
+            Assert.Contains("export async function ImportStaff(params?: StaffParams) {\n    return await request(`api/Staff/ImportStaff`, {\n", service);
             Assert.Contains("    return await request(`api/Staff/ImportStaff`, {\n        method: 'POST',\n        data: params,\n        requestType: 'form',\n    });\n", service);
             Assert.Contains("export async function getSubDetail(StaffId: number, CertType?: string) {\n" +
                             "    const data = await request(`api/Cert/GetCertDetail?StaffId=${StaffId}&CertType=${CertType}`, {\n", service);

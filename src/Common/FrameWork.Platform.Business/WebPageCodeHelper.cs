@@ -205,7 +205,8 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                                 break;
                         }
 
-                        if (dr["ControlType"].ToString() != "3" && dr["FieldExplainField"].ToString() == "" && !dr["INTERFACEMODEL_NAME"].ToString().EndsWith("PID"))
+                        if (dr["ControlType"].ToString() != "3" && !(dr["FieldExplainField"].ToString() != "" && (dr["ControlType"].ToString() == "1" || dr["ControlType"].ToString() == "0" && !dr["INTERFACEMODEL_NAME"].ToString().ToLower().EndsWith("date")))
+                            && !(dr["ControlType"].ToString() == "1" && dr["INTERFACEMODEL_NAME"].ToString().EndsWith("PID")))
                         {
                             stringBuilder.AppendLine(CommonHelper.GetTabChar(7 + StartIndex) + "/>");
                         }

@@ -186,10 +186,10 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     if (item["ShowList"].ToString() != "1")
                         stringBuilder.AppendLine(CommonHelper.GetTabChar(3) + "hideInTable: true,");
 
-                    if (item["ShowDrawer"].ToString() != "1" || item["INTERFACEMODEL_NAME"].ToString() == webPageCodeModel.tableLayoutModel.DrawerTitle)
+                    if (item["ShowDrawer"].ToString() != "1" || item["INTERFACEMODEL_NAME"].ToString() == webPageCodeModel.tableLayoutModel?.DrawerTitle)
                         stringBuilder.AppendLine(CommonHelper.GetTabChar(3) + "hideInDescriptions: true,");
                     
-                    if (item["INTERFACEMODEL_NAME"].ToString() == webPageCodeModel.tableLayoutModel.DrawerTitle)
+                    if (item["INTERFACEMODEL_NAME"].ToString() == webPageCodeModel.tableLayoutModel?.DrawerTitle)
                     {
                         stringBuilder.AppendLine(CommonHelper.GetTabChar(3) + "render: (_, record) => {");
 

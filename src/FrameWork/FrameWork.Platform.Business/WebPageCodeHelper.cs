@@ -207,7 +207,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 case "1":
                     stringBuilder.AppendLine(GetTabChar(3 + StartIndex) + "title: '查询时间',");
                     stringBuilder.AppendLine(GetTabChar(3 + StartIndex) + "dataIndex: 'search_date',");
-                    stringBuilder.AppendLine(GetTabChar(3 + StartIndex) + "valueType: '" + ((DateFormat == "3" ? "dateTimeRange" : "dateRange")) + "',");
+                    stringBuilder.AppendLine(GetTabChar(3 + StartIndex) + "valueType: '" + ((DateFormat == "0" ? "dateTimeRange" : "dateRange")) + "',");
                     stringBuilder.AppendLine(GetTabChar(3 + StartIndex) + "hideInTable: true,");
                     stringBuilder.AppendLine(GetTabChar(3 + StartIndex) + "hideInDescriptions: true,");
                     stringBuilder.AppendLine(GetTabChar(3 + StartIndex) + "search: {");

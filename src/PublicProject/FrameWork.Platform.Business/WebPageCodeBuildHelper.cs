@@ -74,7 +74,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         if (!string.IsNullOrWhiteSpace(TreeInfo.SearchParentParams) && TreeInfo.SearchParentParams != TreeInfo.SearchParams)
                         {
                             _Index.AppendLine($"{tabChar}{TreeInfo.SearchParams}: selectedId && selectedId.length > 0 ? selectedId[0].split('-')[1] : '',");
-                            _Index.AppendLine($"{tabChar}{TreeInfo.SearchParentParams}: currenMenu");
+                            _Index.AppendLine($"{tabChar}{TreeInfo.SearchParentParams}: currenMenu,");
                         }
                         else
                         {
@@ -136,7 +136,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         if (!string.IsNullOrWhiteSpace(TreeInfo.SearchParentParams) && TreeInfo.SearchParentParams != webPageCodeModel.treeViewModel.SearchParams)
                         {
                             _Index.AppendLine($"{CommonHelper.GetTabChar(6 + StartIndex)}{webPageCodeModel.treeViewModel.SearchParams}: selectedId && selectedId.length > 0 ? selectedId[0].split('-')[1] : '',");
-                            _Index.AppendLine($"{CommonHelper.GetTabChar(6 + StartIndex)}{TreeInfo.SearchParentParams}: currenMenu");
+                            _Index.AppendLine($"{CommonHelper.GetTabChar(6 + StartIndex)}{TreeInfo.SearchParentParams}: currenMenu,");
                         }
                         else
                         {

@@ -105,14 +105,14 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "const result = await update" + webPageCodeModel.InterfaceClassName.ToLower() + "(fields);");
                     newString.AppendLine("");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "if (result.Result_Code !== 100) {");
-                    newString.AppendLine(CommonHelper.GetTabChar(2) + "message.error(`${result.Result_Desc}` || `${result.Result_Code}:提交失败`);");
+                    newString.AppendLine(CommonHelper.GetTabChar(2) + "message.error(result.Result_Desc || `${result.Result_Code}:提交失败`);");
                     newString.AppendLine(CommonHelper.GetTabChar(2) + "return false;");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "}");
                     newString.AppendLine("");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "const subResult = await update" + webPageCodeModel.RelateClassName.ToLower() + "({ ...fields, " + webPageCodeModel.relateInterfaceModel.RelateField + ": result.Result_Data." + webPageCodeModel.relateInterfaceModel.HostField + " })");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "hide();");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "if (subResult.Result_Code !== 100) {");
-                    newString.AppendLine(CommonHelper.GetTabChar(2) + "message.error(`${subResult.Result_Desc}` || `${subResult.Result_Code}:提交失败`);");
+                    newString.AppendLine(CommonHelper.GetTabChar(2) + "message.error(subResult.Result_Desc || `${subResult.Result_Code}:提交失败`);");
                     newString.AppendLine(CommonHelper.GetTabChar(2) + "return false;");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "}");
                     newString.AppendLine("");
@@ -128,11 +128,11 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "const result = await update" + webPageCodeModel.InterfaceClassName.ToLower() + "(fields);");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "hide();");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "if (result.Result_Code !== 100) {");
-                    newString.AppendLine(CommonHelper.GetTabChar(2) + "message.error(`${result.Result_Desc}` || `${result.Result_Code}:提交失败`);");
+                    newString.AppendLine(CommonHelper.GetTabChar(2) + "message.error(result.Result_Desc || `${result.Result_Code}:提交失败`);");
                     newString.AppendLine(CommonHelper.GetTabChar(2) + "return false;");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "}");
 
-                    if (!string.IsNullOrWhiteSpace(webPageCodeModel.attachmentLayoutModel.ShowAttachmentValue))
+                    if (!string.IsNullOrWhiteSpace(webPageCodeModel.attachmentLayoutModel?.ShowAttachmentValue))
                     {
                         newString.AppendLine(CommonHelper.GetTabChar(1) + "message.success(fields." + webPageCodeModel.InterfaceClassName + "_ID ? '更新成功！' : '新建成功！');");
 
@@ -140,6 +140,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     }
                     else
                     {
+                        newString.AppendLine(CommonHelper.GetTabChar(1) + "message.success(fields." + webPageCodeModel.InterfaceClassName + "_ID ? '更新成功！' : '新建成功！');");
                         newString.AppendLine(CommonHelper.GetTabChar(1) + "return result.Result_Data ? result.Result_Data : true;");
                     }
 
@@ -384,7 +385,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 newString.AppendLine(CommonHelper.GetTabChar(3) + "</Drawer>");
             }
 
-            if (webPageCodeModel.tableLayoutModel != null & !string.IsNullOrWhiteSpace(webPageCodeModel.tableLayoutModel.BtnNameToolBar))
+            if (webPageCodeModel.InterfaceType == 0 && webPageCodeModel.tableLayoutModel != null & !string.IsNullOrWhiteSpace(webPageCodeModel.tableLayoutModel.BtnNameToolBar))
             {
                 newString.AppendLine(CommonHelper.GetTabChar(3) + "<Modal");
                 newString.AppendLine(CommonHelper.GetTabChar(4) + "title={");
@@ -451,7 +452,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     newString.AppendLine(CommonHelper.GetTabChar(6) + "const data: any = {");
                     newString.AppendLine(CommonHelper.GetTabChar(7) + "STAFF_NAME: currentUser ? currentUser.Name : '',");
                     newString.AppendLine(CommonHelper.GetTabChar(7) + "USER_ID: currentUser ? currentUser.ID : '',");
-                    newString.AppendLine(CommonHelper.GetTabChar(7) + "OPERATE_DATE: moment().format('YYYY-MM-DD hh:mm:ss'),");
+                    newString.AppendLine(CommonHelper.GetTabChar(7) + "OPERATE_DATE: moment().format('YYYY-MM-DD HH:mm:ss'),");
                     newString.AppendLine(CommonHelper.GetTabChar(6) + "};");
 
                     newString.AppendLine(CommonHelper.GetTabChar(6) + "// 如果是编辑数据 则需要请求原数据");
@@ -493,7 +494,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 newString.AppendLine("");
                 newString.AppendLine(CommonHelper.GetTabChar(6) + "handleConfirmLoading(false)");
                 newString.AppendLine(CommonHelper.GetTabChar(6) + "if (success) {");
-                if (webPageCodeModel.attachmentLayoutModel.UploadAttachment && webPageCodeModel.attachmentLayoutModel.Attachment_Type == "2")
+                if (webPageCodeModel.attachmentLayoutModel != null && webPageCodeModel.attachmentLayoutModel.UploadAttachment && webPageCodeModel.attachmentLayoutModel.Attachment_Type == "2")
                 {
                     newString.AppendLine(CommonHelper.GetTabChar(7) + "const waitUpload = fileList.filter(n => n.status !== 'done')");
                     newString.AppendLine(CommonHelper.GetTabChar(7) + "if (waitUpload.length > 0) {");
@@ -549,7 +550,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     }
                 }
 
-                if (webPageCodeModel.attachmentLayoutModel.UploadAttachment || webPageCodeModel.attachmentLayoutModel.SearchAttachment)
+                if (webPageCodeModel.attachmentLayoutModel != null && (webPageCodeModel.attachmentLayoutModel.UploadAttachment || webPageCodeModel.attachmentLayoutModel.SearchAttachment))
                 {
                     BuildEditFileUpload(newString, webPageCodeModel.attachmentLayoutModel, 0);
                 }

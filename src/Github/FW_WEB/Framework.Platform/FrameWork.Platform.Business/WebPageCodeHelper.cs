@@ -381,11 +381,14 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 else
                 {
                     _Service.AppendLine("export async function " + serviceName + "(params?: " + (!string.IsNullOrWhiteSpace(ServiceParamsName) ? ServiceParamsName : "any") + ") {");
-                    _Service.AppendLine(CommonHelper.GetTabChar(1) + "const data = await request('" + row["INTERFACE_ROUTE"]?.ToString() + "', {");
-                    _Service.AppendLine(CommonHelper.GetTabChar(2) + "method: '" + method + "',");
-                    _Service.AppendLine(CommonHelper.GetTabChar(2) + "params,");
-                    _Service.AppendLine(CommonHelper.GetTabChar(1) + "});");
-                    _Service.AppendLine("");
+                    if (HZQR.Common.TypeParseExtenions.TryParseToInt(row["RESPONSE_FORMAT"], 0) != 0)
+                    {
+                        _Service.AppendLine(CommonHelper.GetTabChar(1) + "const data = await request('" + row["INTERFACE_ROUTE"]?.ToString() + "', {");
+                        _Service.AppendLine(CommonHelper.GetTabChar(2) + "method: '" + method + "',");
+                        _Service.AppendLine(CommonHelper.GetTabChar(2) + "params,");
+                        _Service.AppendLine(CommonHelper.GetTabChar(1) + "});");
+                        _Service.AppendLine("");
+                    }
                     switch (HZQR.Common.TypeParseExtenions.TryParseToInt(row["RESPONSE_FORMAT"], 0))
                     {
                         case 0:

@@ -298,7 +298,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             stringBuilder.AppendLine(CommonHelper.GetTabChar(3) + "selectDate(dayIndex, dayValue) {");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(4) + "this.dateIndex = dayIndex");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(4) + "if (dayValue !== 0) {");
-            stringBuilder.AppendLine(CommonHelper.GetTabChar(5) + "this.searchTime = this.popData.dateList[this.dateIndex].value");
+            stringBuilder.AppendLine(CommonHelper.GetTabChar(5) + "this.searchTime = [...this.popData.dateList[this.dateIndex].value]");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(4) + "}");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(4) + "this.$forceUpdate()");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(3) + "},");
@@ -544,7 +544,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
         private static void BuildIndexStyle(StringBuilder stringBuilder)
         {
             stringBuilder.AppendLine("<style scoped>");//开始
-            stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + ".menu-list {//顶部菜单样式");
+            stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + ".menu-list {/* 顶部菜单样式 */");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "width: 100%;");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "background-color: #fff;");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "flex-wrap: wrap;");
@@ -889,14 +889,14 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             stringBuilder.AppendLine("<style scoped>");//开始
             stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + "@import url('/common/css/listUnit.css');");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + "");
-            stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + ".cardBorder {//卡片边框颜色");
+            stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + ".cardBorder {/* 卡片边框颜色 */");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "box-shadow: 0 0px 6rpx " + codeColumn.CardBorderColor + ";");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + "}");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + ".content-box-cashpay {");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "position: relative;");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + "}");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + "");
-            stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + ".other-coast {//标签渐变背景色");
+            stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + ".other-coast {/* 标签渐变背景色 */");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "color: #D1A271;");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "background: linear-gradient(to top, #EBDDCF, #FCFBF8);");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "border-radius: 6rpx;");
@@ -1120,7 +1120,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             stringBuilder.AppendLine(CommonHelper.GetTabChar(5) + "}");
             if (codeColumn.InterfaceDetailResponseType == 2 || codeColumn.InterfaceDetailResponseType == 4)
             {
-                stringBuilder.AppendLine(CommonHelper.GetTabChar(5) + "this.dataDetail = res.Result_Data.List.length > 0 ? res.Result_Data.List[0] : null");
+                stringBuilder.AppendLine(CommonHelper.GetTabChar(5) + "this.dataDetail = res.Result_Data.List.length > 0 ? res.Result_Data.List[0] : {}");
             }
             else
             {
@@ -1197,8 +1197,8 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "line-height: 45rpx;");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "width: 100%;");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "display: flex;");
-            stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "align-items: center; //上下对齐");
-            stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "justify-content: space-between; //两端对齐");
+            stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "align-items: center; /* 上下对齐 */");
+            stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "justify-content: space-between; /* 两端对齐 */");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + "}");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(1) + ".fourth-name {");
             stringBuilder.AppendLine(CommonHelper.GetTabChar(2) + "min-width: 120rpx;");

@@ -60,7 +60,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             var _interfaceNameSpace = webPageCodeModel.interfaceNameSpaceModel == null ? "" : webPageCodeModel.interfaceNameSpaceModel.txtParamsName;
             var interfaceModelName = webPageCodeModel.InterfaceModelName;
             var relateClassName = webPageCodeModel.RelateClassName;
-            var _interfaceName = webPageCodeModel.interfaceNameSpaceModel.txtInterfaceName;
+            var _interfaceName = webPageCodeModel.interfaceNameSpaceModel == null ? "" : webPageCodeModel.interfaceNameSpaceModel.txtInterfaceName;
             var ShowExportExcel = webPageCodeModel.tableLayoutModel.ShowExportExcel;
             stringBuilder.AppendLine("import React, { Suspense } from 'react';");
             stringBuilder.AppendLine("import moment from 'moment'; // 时间相关引用，没有使用可以删除");
@@ -345,7 +345,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 _Index.AppendLine(CommonHelper.GetTabChar(6) + "key={`${element.key || element.value}`}");
                 _Index.AppendLine(CommonHelper.GetTabChar(6) + "onTitleClick={(item) => {");
                 _Index.AppendLine(CommonHelper.GetTabChar(7) + "// 选中一级菜单");
-                _Index.AppendLine(CommonHelper.GetTabChar(7) + "if (!currenMenu || item.key !== `${currenMenu?.key}`) {");
+                _Index.AppendLine(CommonHelper.GetTabChar(7) + "if (!currenMenu || item.key.split('-')[1] !== `${currenMenu}`) {");
                 _Index.AppendLine(CommonHelper.GetTabChar(8) + "callback.call(callback, item)");
                 _Index.AppendLine(CommonHelper.GetTabChar(7) + "}");
                 _Index.AppendLine(CommonHelper.GetTabChar(7) + "item.domEvent.stopPropagation();");
