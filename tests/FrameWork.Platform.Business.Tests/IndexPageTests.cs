@@ -127,6 +127,13 @@ namespace FrameWork.Platform.Business.Tests
             Assert.Contains("                                name=\"DEPT_PID\"\n                                label=\"上级部门\"\n                            />\n                        </Col>\n", index);
             Assert.EndsWith("}))(StaffTable);\n", index);
 
+            // 关联表的编辑框：操作时间按 24 小时制
+            page.RelateClassName = "Cert";
+            page.dtRelateEditorTable = page.dtEditor.Copy();
+            page.relateInterfaceModel = Filled(new RelateInterfaceModel { HostField = "STAFF_ID", RelateField = "STAFF_ID" });
+            index = WebPageCodeHelper.GetIndex(null, page).ToString();
+            Assert.Contains("OPERATE_DATE: moment().format('YYYY-MM-DD HH:mm:ss'),", index);
+
             // 页面单独调用：无表格布局、无接口命名设置
             StringBuilder code = new StringBuilder();
             page.tableLayoutModel = null;
