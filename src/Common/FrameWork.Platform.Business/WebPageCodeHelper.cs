@@ -205,8 +205,11 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                                 break;
                         }
 
-                        if (dr["ControlType"].ToString() != "3" && !(dr["FieldExplainField"].ToString() != "" && (dr["ControlType"].ToString() == "1" || dr["ControlType"].ToString() == "0" && !dr["INTERFACEMODEL_NAME"].ToString().ToLower().EndsWith("date")))
-                            && !(dr["ControlType"].ToString() == "1" && dr["INTERFACEMODEL_NAME"].ToString().EndsWith("PID")))
+                        //开关、下拉树及上级下拉框已在各自分支中闭合
+                        bool ClosedInBranch = dr["ControlType"].ToString() == "3"
+                            || dr["ControlType"].ToString() == "1" && (dr["FieldExplainField"].ToString() != "" || dr["INTERFACEMODEL_NAME"].ToString().EndsWith("PID"))
+                            || dr["ControlType"].ToString() == "0" && dr["FieldExplainField"].ToString() != "" && !dr["INTERFACEMODEL_NAME"].ToString().ToLower().EndsWith("date");
+                        if (!ClosedInBranch)
                         {
                             stringBuilder.AppendLine(CommonHelper.GetTabChar(7 + StartIndex) + "/>");
                         }

@@ -131,16 +131,14 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     newString.AppendLine(CommonHelper.GetTabChar(2) + "message.error(result.Result_Desc || `${result.Result_Code}:提交失败`);");
                     newString.AppendLine(CommonHelper.GetTabChar(2) + "return false;");
                     newString.AppendLine(CommonHelper.GetTabChar(1) + "}");
+                    newString.AppendLine(CommonHelper.GetTabChar(1) + "message.success(fields." + webPageCodeModel.InterfaceClassName + "_ID ? '更新成功！' : '新建成功！');");
 
                     if (!string.IsNullOrWhiteSpace(webPageCodeModel.attachmentLayoutModel?.ShowAttachmentValue))
                     {
-                        newString.AppendLine(CommonHelper.GetTabChar(1) + "message.success(fields." + webPageCodeModel.InterfaceClassName + "_ID ? '更新成功！' : '新建成功！');");
-
                         newString.AppendLine(CommonHelper.GetTabChar(1) + "return result.Result_Data;");
                     }
                     else
                     {
-                        newString.AppendLine(CommonHelper.GetTabChar(1) + "message.success(fields." + webPageCodeModel.InterfaceClassName + "_ID ? '更新成功！' : '新建成功！');");
                         newString.AppendLine(CommonHelper.GetTabChar(1) + "return result.Result_Data ? result.Result_Data : true;");
                     }
 

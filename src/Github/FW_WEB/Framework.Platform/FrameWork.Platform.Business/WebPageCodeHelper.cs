@@ -381,7 +381,8 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 else
                 {
                     _Service.AppendLine("export async function " + serviceName + "(params?: " + (!string.IsNullOrWhiteSpace(ServiceParamsName) ? ServiceParamsName : "any") + ") {");
-                    if (HZQR.Common.TypeParseExtenions.TryParseToInt(row["RESPONSE_FORMAT"], 0) != 0)
+                    int ResponseFormat = HZQR.Common.TypeParseExtenions.TryParseToInt(row["RESPONSE_FORMAT"], 0);
+                    if (ResponseFormat != 0)
                     {
                         _Service.AppendLine(CommonHelper.GetTabChar(1) + "const data = await request('" + row["INTERFACE_ROUTE"]?.ToString() + "', {");
                         _Service.AppendLine(CommonHelper.GetTabChar(2) + "method: '" + method + "',");
@@ -389,7 +390,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         _Service.AppendLine(CommonHelper.GetTabChar(1) + "});");
                         _Service.AppendLine("");
                     }
-                    switch (HZQR.Common.TypeParseExtenions.TryParseToInt(row["RESPONSE_FORMAT"], 0))
+                    switch (ResponseFormat)
                     {
                         case 0:
                             _Service.AppendLine(CommonHelper.GetTabChar(1) + "return await request(`" + row["INTERFACE_ROUTE"]?.ToString() + "`, {");
