@@ -300,7 +300,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     rTPAGEINTERFACE.ResetProperty();
                     rTPAGEINTERFACE.PAGE_NAME = chartTitle;
                     rTPAGEINTERFACE.PAGE_URL = fileDir + "\\" + fileName;
-                    rTPAGEINTERFACE.INTERFACE_ID = ((string)chartSettingModel.InterfaceId).TryParseToInt();
+                    rTPAGEINTERFACE.INTERFACE_ID = chartSettingModel.InterfaceId.TryParseToInt();
                     rTPAGEINTERFACE.STAFF_ID = passportInfoID;
                     rTPAGEINTERFACE.STAFF_NAME = passportInfoName;
                     rTPAGEINTERFACE.OPERATE_DATE = DateTime.Now;
@@ -500,9 +500,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
 
                 using (StreamReader sr = new StreamReader(((HttpWebResponse)httpWebRequest.GetResponse()).GetResponseStream()))
                 {
-                    string text = sr.ReadToEnd();
-                    sr.Close();
-                    return text;
+                    return sr.ReadToEnd();
                 }
             }
             catch (Exception ex)

@@ -149,8 +149,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                string pidList = string.Join(",", pid.Split(',').Where(p => { long v; return long.TryParse(p.Trim(), out v); }).Select(p => long.Parse(p.Trim())));
                strWhere += (strWhere == "" ? "WHERE " : " AND ") + "INTERFACEMODEL_PID IN (" + pidList + ")";
             }
-            DataTable dtInterfaceModel = this.FillDataTable(strWhere,null, 0, 0);
-            return dtInterfaceModel;
+            return this.FillDataTable(strWhere,null, 0, 0);
         }
     
     }

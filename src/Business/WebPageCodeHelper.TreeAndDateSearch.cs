@@ -27,7 +27,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             var usedDefinedMode = webPageCodeModel.treeViewModel.UsedDefinedModeValue;
             var dataMode = webPageCodeModel.treeViewModel.DataMode;
             var treeViewWidth = webPageCodeModel.treeViewModel.TreeViewWidth.Trim();
-            var SelectTreeFresh = webPageCodeModel.treeViewModel.SelectFresh == "1" ? true : false;
+            var SelectTreeFresh = webPageCodeModel.treeViewModel.SelectFresh == "1";
 
             stringBuilder.AppendLine(GetTabChar(3 + StartIndex) + "<ProCard split=\"vertical\" style={{ backgroundColor: '#fff' }}>");
 
