@@ -132,9 +132,9 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             if (dtChart == null)
                 dtChart = GetBindingDataSource(ChartType, ChartState);
 
-            SuperMap.RealEstate.CoreFrameWork.Dictionary.Business.FieldExplain fetemp = CoreFrameWork.DictionaryHelper.GetFieldExplain("CHART_TYPE", Transaction);
-            SuperMap.RealEstate.CoreFrameWork.Dictionary.Business.FieldEnum bll = new CoreFrameWork.Dictionary.Business.FieldEnum(Transaction);
-            DataTable dt = bll.FillDataTable("WHERE FIELDEXPLAIN_ID = " + fetemp.FieldExplain_ID);
+            SuperMap.RealEstate.CoreFrameWork.Dictionary.Business.FieldExplain fieldExplain = CoreFrameWork.DictionaryHelper.GetFieldExplain("CHART_TYPE", Transaction);
+            SuperMap.RealEstate.CoreFrameWork.Dictionary.Business.FieldEnum fieldEnum = new CoreFrameWork.Dictionary.Business.FieldEnum(Transaction);
+            DataTable dt = fieldEnum.FillDataTable("WHERE FIELDEXPLAIN_ID = " + fieldExplain.FieldExplain_ID);
             foreach (DataRow drChartType in dt.Select("", "FIELDENUM_INDEX,FIELDENUM_VALUE"))
             {
                 TreeNode node = new TreeNode();
@@ -254,7 +254,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
         /// <param name="_ChartSettingModel">图标属性配置</param>
         public static void GetChartCode(Transaction transaction, StringBuilder _Chart, string ChartType, string ChartTitle, ChartSettingModel _ChartSettingModel)
         {
-            string paramsName = "", paramsValue = "", heigth = "height: 230";
+            string paramsName = "", paramsValue = "", bodySize = "height: 230";
 
             _Chart.AppendLine("import numeral from \"numeral\";");
             _Chart.AppendLine("import useRequest from \"@ahooksjs/use-request\";");
@@ -266,24 +266,24 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             _Chart.AppendLine("");
 
             #region 带参数则取参数的请求路径
-            INTERFACE iterface = new INTERFACE(transaction);
-            iterface.INTERFACE_ID_Encrypt = _ChartSettingModel.InterfaceId.ToEncrypt();
-            if (iterface.Select())
+            INTERFACE _INTERFACE = new INTERFACE(transaction);
+            _INTERFACE.INTERFACE_ID_Encrypt = _ChartSettingModel.InterfaceId.ToEncrypt();
+            if (_INTERFACE.Select())
             {
-                if (iterface.INTERFACE_TYPE == (int)DataBaseOption.Select)
+                if (_INTERFACE.INTERFACE_TYPE == (int)DataBaseOption.Select)
                 {
-                    DataTable dt = iterface.FillDataTable("WHERE INTERFACE_PID = '" + iterface.INTERFACE_ID + "' AND INTERFACE_NAME like '获取列表%'");
+                    DataTable dt = _INTERFACE.FillDataTable("WHERE INTERFACE_PID = '" + _INTERFACE.INTERFACE_ID + "' AND INTERFACE_NAME like '获取列表%'");
                     if (dt.Rows.Count > 0)
                     {
-                        iterface.ResetProperty();
-                        iterface.INTERFACE_ID_Encrypt = dt.Rows[0]["INTERFACE_ID"].ToEncrypt();
-                        iterface.Select();
-                        _Chart.AppendLine("import { " + iterface.INTERFACE_ROUTE.Split('/')[2].ToLower() + " } from '../service';");
+                        _INTERFACE.ResetProperty();
+                        _INTERFACE.INTERFACE_ID_Encrypt = dt.Rows[0]["INTERFACE_ID"].ToEncrypt();
+                        _INTERFACE.Select();
+                        _Chart.AppendLine("import { " + _INTERFACE.INTERFACE_ROUTE.Split('/')[2].ToLower() + " } from '../service';");
                     }
                 }
                 else
                 {
-                    _Chart.AppendLine("import { " + iterface.INTERFACE_ROUTE.Split('/')[2].ToLower() + " } from '../service';");
+                    _Chart.AppendLine("import { " + _INTERFACE.INTERFACE_ROUTE.Split('/')[2].ToLower() + " } from '../service';");
                 }
                 _Chart.AppendLine("");
             }
@@ -308,17 +308,17 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             if (_ChartSettingModel.ChartConfigList.Count > 0)
             {
                 if (_ChartSettingModel.ChartConfigList.Exists(o => o.CHARTCONFIG_PID == -1 && o.CHARTCONFIG_VALUE == "height" && !string.IsNullOrWhiteSpace(o.CHARTCONFIG_SUBVALUE)))
-                    heigth = "height: " + _ChartSettingModel.ChartConfigList.Find(o => o.CHARTCONFIG_PID == -1 && o.CHARTCONFIG_VALUE == "height").CHARTCONFIG_SUBVALUE;
+                    bodySize = "height: " + _ChartSettingModel.ChartConfigList.Find(o => o.CHARTCONFIG_PID == -1 && o.CHARTCONFIG_VALUE == "height").CHARTCONFIG_SUBVALUE;
                 if (_ChartSettingModel.ChartConfigList.Exists(o => o.CHARTCONFIG_PID == -1 && o.CHARTCONFIG_VALUE == "width" && !string.IsNullOrWhiteSpace(o.CHARTCONFIG_SUBVALUE)))
-                    heigth += ", width:" + _ChartSettingModel.ChartConfigList.Find(o => o.CHARTCONFIG_PID == -1 && o.CHARTCONFIG_VALUE == "width").CHARTCONFIG_SUBVALUE;
+                    bodySize += ", width:" + _ChartSettingModel.ChartConfigList.Find(o => o.CHARTCONFIG_PID == -1 && o.CHARTCONFIG_VALUE == "width").CHARTCONFIG_SUBVALUE;
             }
             #endregion
 
             #region 生成图表代码
             _Chart.AppendLine("const Chart" + ChartType + " = (" + (paramsName == "" ? "" : "{ " + paramsName + " }: ParamsProps") + ") => {");
             #region 发送请求
-            _Chart.AppendLine(CommonHelper.GetTabChar() + "const { run: get" + ChartType + "Data, loading: dataLoading, data: " + ChartType + "Data } = useRequest(async () => await " + iterface.INTERFACE_ROUTE.Split('/')[2].ToLower() + "({");
-            if (iterface.PARAMS_FORMAT == 5)
+            _Chart.AppendLine(CommonHelper.GetTabChar() + "const { run: get" + ChartType + "Data, loading: dataLoading, data: " + ChartType + "Data } = useRequest(async () => await " + _INTERFACE.INTERFACE_ROUTE.Split('/')[2].ToLower() + "({");
+            if (_INTERFACE.PARAMS_FORMAT == 5)
             {
                 _Chart.AppendLine(CommonHelper.GetTabChar(2) + "searchParameter: { " + paramsValue + " }");
             }
@@ -340,7 +340,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             _Chart.AppendLine(CommonHelper.GetTabChar(2) + "<Card");
             _Chart.AppendLine(CommonHelper.GetTabChar(3) + "title=\"" + ChartTitle + "\"");
             _Chart.AppendLine(CommonHelper.GetTabChar(3) + "bordered={false}");
-            _Chart.AppendLine(CommonHelper.GetTabChar(3) + "bodyStyle={{ padding: 0, paddingLeft: 20, " + heigth + " }}>");
+            _Chart.AppendLine(CommonHelper.GetTabChar(3) + "bodyStyle={{ padding: 0, paddingLeft: 20, " + bodySize + " }}>");
             _Chart.AppendLine(CommonHelper.GetTabChar(3) + "<" + ChartType + " {...config} />");
             _Chart.AppendLine(CommonHelper.GetTabChar(2) + "</Card>");
             _Chart.AppendLine(CommonHelper.GetTabChar() + ");");

@@ -65,15 +65,15 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             {
                 if (!ChartConfigSettingList.Exists(o => o.CHARTCONFIG_ID == item.CHARTCONFIG_PID))
                 {
-                    var tempmodel = OriChartConfigList.Find(o => o.CHARTCONFIG_ID == item.CHARTCONFIG_PID);
+                    var parentConfig = OriChartConfigList.Find(o => o.CHARTCONFIG_ID == item.CHARTCONFIG_PID);
                     ChartConfigSettingList.Add(new CHARTCONFIGModel
                     {
-                        CHARTCONFIG_ID = tempmodel.CHARTCONFIG_ID,
-                        CHARTCONFIG_PID = tempmodel.CHARTCONFIG_PID,
-                        CHARTCONFIG_NAME = tempmodel.CHARTCONFIG_NAME,
-                        CHARTCONFIG_VALUE = tempmodel.CHARTCONFIG_VALUE,
-                        CHARTCONFIG_ARRAY = tempmodel.CHARTCONFIG_ARRAY,
-                        CHARTCONFIG_INDEX = tempmodel.CHARTCONFIG_INDEX,
+                        CHARTCONFIG_ID = parentConfig.CHARTCONFIG_ID,
+                        CHARTCONFIG_PID = parentConfig.CHARTCONFIG_PID,
+                        CHARTCONFIG_NAME = parentConfig.CHARTCONFIG_NAME,
+                        CHARTCONFIG_VALUE = parentConfig.CHARTCONFIG_VALUE,
+                        CHARTCONFIG_ARRAY = parentConfig.CHARTCONFIG_ARRAY,
+                        CHARTCONFIG_INDEX = parentConfig.CHARTCONFIG_INDEX,
                     });
                 }
             }
@@ -98,12 +98,12 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             {
                 if (dr["CHARTCONFIG_ID"].ToString() != disableValue)
                 {
-                    var tempitem = new Web.UI.WebControls.ListItemEx();
-                    tempitem.Text = dr["CHARTCONFIG_NAME"].ToString();
-                    tempitem.Value = dr["CHARTCONFIG_ID"].ToString();
-                    tempitem.Level = Level;
-                    listItems.Add(tempitem);
-                    this.BindingDropdownlist(listItems, tempitem.Value, disableValue, Level + 1,ChartID, dtChartConfig);
+                    var listItemEx = new Web.UI.WebControls.ListItemEx();
+                    listItemEx.Text = dr["CHARTCONFIG_NAME"].ToString();
+                    listItemEx.Value = dr["CHARTCONFIG_ID"].ToString();
+                    listItemEx.Level = Level;
+                    listItems.Add(listItemEx);
+                    this.BindingDropdownlist(listItems, listItemEx.Value, disableValue, Level + 1,ChartID, dtChartConfig);
                 }
             }
         }

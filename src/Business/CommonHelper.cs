@@ -466,9 +466,9 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     reqstr.Write(byteArray, 0, byteArray.Length);
                 }
 
-                using (HttpWebResponse responseRult = (HttpWebResponse)webReq.GetResponse())
+                using (HttpWebResponse response = (HttpWebResponse)webReq.GetResponse())
                 {
-                    StreamReader sr = new StreamReader(responseRult.GetResponseStream(), Encoding.GetEncoding("utf-8"));
+                    StreamReader sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding("utf-8"));
                     return sr.ReadToEnd();
                 }
             }

@@ -160,7 +160,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 }
                 else
                 {
-                    string strDesn = "";
+                    string strDesc = "";
                     foreach (DataColumn column in dtOri.Columns)
                     {
                         string ColumnType = "";
@@ -174,7 +174,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         string CompareValue = dtOri.Select(strFilter)[0][column.ColumnName].ToString();
                         if (!dtCur.Columns.Contains(column.ColumnName))
                         {
-                            strDesn += (strDesn == "" ? "" : "，") + ColumnComment + "从" + dtOri.Select(strFilter)[0][column.ColumnName]+ "变为空";
+                            strDesc += (strDesc == "" ? "" : "，") + ColumnComment + "从" + dtOri.Select(strFilter)[0][column.ColumnName]+ "变为空";
                             continue;
                         }
                         string CompareValue2 = dtCur.Select(strFilter)[0][column.ColumnName].ToString();
@@ -187,35 +187,35 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                             case "NUMBER":
                                 if ((CompareValue == "" && CompareValue2 != "") || (CompareValue != "" && CompareValue2 == ""))
                                 {
-                                    strDesn += (strDesn == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
+                                    strDesc += (strDesc == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
                                     continue;
                                 }
                                 if (CompareValue.TryParseToDecimal(0) != CompareValue2.TryParseToDecimal(0))
                                 {
-                                    strDesn += (strDesn == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
+                                    strDesc += (strDesc == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
                                     continue;
                                 }
                                 break;
                             case "DATE":
                                 if ((CompareValue == "" && CompareValue2 != "") || (CompareValue != "" && CompareValue2 == ""))
                                 {
-                                    strDesn += (strDesn == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
+                                    strDesc += (strDesc == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
                                     continue;
                                 }
                                 if (CompareValue2.TryParseToDateTime() != CompareValue.TryParseToDateTime())
                                 {
-                                    strDesn += (strDesn == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
+                                    strDesc += (strDesc == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
                                     continue;
                                 }
                                 break;
                             default:
-                                strDesn += (strDesn == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
+                                strDesc += (strDesc == "" ? "" : "，") + ColumnComment + "从" + CompareValue + "变为" + CompareValue2;
                                 break;
                         }
                     }
-                    if (strDesn != "")
+                    if (strDesc != "")
                     {
-                        model.OPERATE_DESC = "变更数据：" + strDesn;
+                        model.OPERATE_DESC = "变更数据：" + strDesc;
                         model.Insert();
                     }
                 }

@@ -105,33 +105,33 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 orderby m.Key.INTERFACE_CONTROLLER
                 select new
                 {
-                    InterfaceName = m.Key.INTERFACE_CONTROLLER
+                    ControllerName = m.Key.INTERFACE_CONTROLLER
                 })
             {
                 ListItemEx listItemEx = new ListItemEx();
-                listItemEx.Value = drController.InterfaceName;
-                listItemEx.Text = DictionaryHelper.GetFieldEnumName("INTERFACE_TYPE", drController.InterfaceName, Transaction, ',');
+                listItemEx.Value = drController.ControllerName;
+                listItemEx.Text = DictionaryHelper.GetFieldEnumName("INTERFACE_TYPE", drController.ControllerName, Transaction, ',');
                 if (listItemEx.Text == "")
                 {
-                    listItemEx.Text = drController.InterfaceName;
+                    listItemEx.Text = drController.ControllerName;
                 }
                 listItemEx.Enabled = TypeEnabled;
                 listItems.Add(listItemEx);
-                foreach (DataRow interfaceName in dtInterface.Select("INTERFACE_CONTROLLER = '" + drController.InterfaceName + "'", "INTERFACE_TYPE,INTERFACE_ID"))
+                foreach (DataRow drInterface in dtInterface.Select("INTERFACE_CONTROLLER = '" + drController.ControllerName + "'", "INTERFACE_TYPE,INTERFACE_ID"))
                 {
                     ListItemEx itemEx = new ListItemEx();
                     itemEx.Level = 1;
                     listItems.Add(itemEx);
-                    if (interfaceName["INTERFACE_TYPE"].ToString() == "0")
+                    if (drInterface["INTERFACE_TYPE"].ToString() == "0")
                     {
-                        itemEx.Text = interfaceName["INTERFACE_NAME"]?.ToString() + "【" +
-                                      interfaceName["INTERFACE_ROUTE"]?.ToString() + "】";
-                        itemEx.Value = interfaceName["INTERFACE_ID"].ToString();
+                        itemEx.Text = drInterface["INTERFACE_NAME"]?.ToString() + "【" +
+                                      drInterface["INTERFACE_ROUTE"]?.ToString() + "】";
+                        itemEx.Value = drInterface["INTERFACE_ID"].ToString();
                         itemEx.Enabled = !ShowChildInterface || TypeEnabled;
                         if (ShowChildInterface)
                         {
                             foreach (DataRow dr in dtInterface.Select("INTERFACE_PID = '" +
-                                                                      interfaceName["INTERFACE_ID"]?.ToString() + "'",
+                                                                      drInterface["INTERFACE_ID"]?.ToString() + "'",
                                 "INTERFACE_ID"))
                             {
                                 ListItemEx subItemEx = new ListItemEx();
@@ -144,8 +144,8 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                     }
                     else
                     {
-                        itemEx.Text = interfaceName["INTERFACE_NAME"].ToString();
-                        itemEx.Value = interfaceName["INTERFACE_ID"].ToString();
+                        itemEx.Text = drInterface["INTERFACE_NAME"].ToString();
+                        itemEx.Value = drInterface["INTERFACE_ID"].ToString();
                     }
                 }
             }
@@ -182,15 +182,15 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 orderby m.Key.INTERFACE_CONTROLLER
                 select new
                 {
-                    InterfaceName = m.Key.INTERFACE_CONTROLLER
+                    ControllerName = m.Key.INTERFACE_CONTROLLER
                 })
             {
                 TreeNode treeNode = new TreeNode();
-                treeNode.Value = drController.InterfaceName;
-                treeNode.Text = DictionaryHelper.GetFieldEnumName("INTERFACE_TYPE", drController.InterfaceName, Transaction, ',');
+                treeNode.Value = drController.ControllerName;
+                treeNode.Text = DictionaryHelper.GetFieldEnumName("INTERFACE_TYPE", drController.ControllerName, Transaction, ',');
                 if (treeNode.Text == "")
                 {
-                    treeNode.Text = drController.InterfaceName;
+                    treeNode.Text = drController.ControllerName;
                 }
                 if (!ShowTarget || string.IsNullOrWhiteSpace(NavigateUrl))
                 {
@@ -203,15 +203,15 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                                               treeNode.Text.ToEncrypt();
                 }
                 treeNode.ImageUrl = "/Portal/Icons/16/chart_organisation_add.png";
-                foreach (DataRow interfaceName in dtInterface.Select("INTERFACE_CONTROLLER = '" + drController.InterfaceName + "'", "INTERFACE_TYPE,INTERFACE_ID"))
+                foreach (DataRow drInterface in dtInterface.Select("INTERFACE_CONTROLLER = '" + drController.ControllerName + "'", "INTERFACE_TYPE,INTERFACE_ID"))
                 {
                     TreeNode subnode = new TreeNode();
-                    if (interfaceName["STANDARD_TYPE"].ToString() == "0")
+                    if (drInterface["STANDARD_TYPE"].ToString() == "0")
                     {
-                        subnode.Text = interfaceName["INTERFACE_NAME"].ToString() + "【" +
+                        subnode.Text = drInterface["INTERFACE_NAME"].ToString() + "【" +
                         DictionaryHelper.GetFieldEnumName("INTERFACE_FORMAT",
-                            interfaceName["INTERFACE_TYPE"].ToString(), Transaction, ',') + "】";
-                        subnode.Value = interfaceName["INTERFACE_ID"].ToString();
+                            drInterface["INTERFACE_TYPE"].ToString(), Transaction, ',') + "】";
+                        subnode.Value = drInterface["INTERFACE_ID"].ToString();
                         subnode.ImageToolTip = "Interface";
                         if (!ShowTarget || string.IsNullOrWhiteSpace(UnusualNavigateUrl))
                         {
@@ -219,30 +219,30 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                         }
                         else
                         {
-                            string interfaceName2 = interfaceName["INTERFACE_ROUTE"].ToString();
-                            if (interfaceName2.Split('/').Length > 2)
+                            string interfaceName = drInterface["INTERFACE_ROUTE"].ToString();
+                            if (interfaceName.Split('/').Length > 2)
                             {
-                                interfaceName2 = interfaceName2.Split('/')[2];
+                                interfaceName = interfaceName.Split('/')[2];
                             }
                             subnode.NavigateUrl = UnusualNavigateUrl +
                                                   (UnusualNavigateUrl.Contains("?") ? "&" : "?") +
                                                   "INTERFACE_CONTROLLER=" + treeNode.Value.ToEncrypt() +
-                                                  "&INTERFACE_TABLENAME=" + interfaceName["INTERFACE_NAME"].ToEncrypt() +
-                                                  "&INTERFACE_NAME=" + interfaceName2.ToEncrypt() +
+                                                  "&INTERFACE_TABLENAME=" + drInterface["INTERFACE_NAME"].ToEncrypt() +
+                                                  "&INTERFACE_NAME=" + interfaceName.ToEncrypt() +
                                                   "&INTERFACE_ID=" + subnode.Value.ToEncrypt();
                         }
                     }
                     else
                     {
-                        subnode.Text = interfaceName["INTERFACE_NAME"]?.ToString() + "【" +
-                                       interfaceName["INTERFACE_ROUTE"]?.ToString() + "】";
-                        subnode.Value = interfaceName["INTERFACE_ID"].ToString();
+                        subnode.Text = drInterface["INTERFACE_NAME"]?.ToString() + "【" +
+                                       drInterface["INTERFACE_ROUTE"]?.ToString() + "】";
+                        subnode.Value = drInterface["INTERFACE_ID"].ToString();
                         subnode.ImageToolTip = "Catalogue";
                         if (ShowChildInterface)
                         {
                             subnode.ImageUrl = "/Portal/Icons/16/chart_organisation_add.png";
                             foreach (DataRow dr in dtInterface.Select("INTERFACE_PID = '" +
-                                                                      interfaceName["INTERFACE_ID"]?.ToString() + "'",
+                                                                      drInterface["INTERFACE_ID"]?.ToString() + "'",
                                 "INTERFACE_ID"))
                             {
                                 TreeNode childnode = new TreeNode();
@@ -258,9 +258,9 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                                     childnode.NavigateUrl = InterfaceNavigateUrl +
                                                             (InterfaceNavigateUrl.Contains("?") ? "&" : "?") +
                                                             "INTERFACE_CLASSNAME=" +
-                                                            interfaceName["INTERFACE_ROUTE"].ToEncrypt() +
+                                                            drInterface["INTERFACE_ROUTE"].ToEncrypt() +
                                                             "&INTERFACE_TABLENAME=" +
-                                                            interfaceName["INTERFACE_NAME"].ToEncrypt() +
+                                                            drInterface["INTERFACE_NAME"].ToEncrypt() +
                                                             "&INTERFACE_ID=" + childnode.Value.ToEncrypt();
                                 }
                                 if (string.IsNullOrWhiteSpace(obscureName) || subnode.Text.Contains(obscureName) || childnode.Text.Contains(obscureName))
@@ -278,8 +278,8 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                             subnode.NavigateUrl = NavigateUrl + (NavigateUrl.Contains("?") ? "&" : "?") +
                                                    "INTERFACE_PID=" +
                                                    subnode.Value.ToEncrypt() + "&INTERFACE_CLASSNAME=" +
-                                                   interfaceName["INTERFACE_ROUTE"].ToEncrypt() +
-                                                   "&INTERFACE_TABLENAME=" + interfaceName["INTERFACE_NAME"].ToEncrypt();
+                                                   drInterface["INTERFACE_ROUTE"].ToEncrypt() +
+                                                   "&INTERFACE_TABLENAME=" + drInterface["INTERFACE_NAME"].ToEncrypt();
                         }
                     }
                     if (string.IsNullOrWhiteSpace(obscureName) || subnode.Text.Contains(obscureName) || subnode.ChildNodes.Count > 0)
@@ -880,7 +880,7 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
             stringBuilder.AppendLine(CommonHelper.GetTabChar(StartIndex) + "string WhereSQL = \"\", RowFilterSQL = \"\";");
             foreach (DataRow drModelField in drInterfaceModels)
             {
-                string TabelName = drModelField["ModelDataType"].ToString() == "1" ? "A." : "B.";
+                string TableAlias = drModelField["ModelDataType"].ToString() == "1" ? "A." : "B.";
                 stringBuilder.AppendLine(CommonHelper.GetTabChar(StartIndex) + "//查询" +
                                          drModelField["INTERFACEMODEL_COMMENT"]?.ToString());
                 //时间类型
@@ -980,14 +980,14 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
                 {
                     stringBuilder.AppendLine(CommonHelper.GetTabChar(StartIndex) + "{");
                     stringBuilder.AppendLine(CommonHelper.GetTabChar(StartIndex + 1) + "WhereSQL += \" AND " +
-                                             TabelName + drModelField["INTERFACEMODEL_NAME"]?.ToString() + " IN (\" + " +
+                                             TableAlias + drModelField["INTERFACEMODEL_NAME"]?.ToString() + " IN (\" + " +
                                              drModelField["ColumnParamsRename"]?.ToString() + " + \")\";");
                 }
                 else
                 {
                     stringBuilder.AppendLine(CommonHelper.GetTabChar(StartIndex) + "{");
                     stringBuilder.AppendLine(CommonHelper.GetTabChar(StartIndex + 1) + "WhereSQL += \" AND " +
-                                             TabelName + drModelField["INTERFACEMODEL_NAME"]?.ToString() +
+                                             TableAlias + drModelField["INTERFACEMODEL_NAME"]?.ToString() +
                                              " IN ('\" + " + drModelField["ColumnParamsRename"]?.ToString() +
                                              ".Replace(\",\", \"', '\") + \"')\";");
                 }

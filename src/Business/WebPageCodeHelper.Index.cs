@@ -299,11 +299,11 @@ namespace SuperMap.RealEstate.FrameWork.Platform.Business
 
             if (!string.IsNullOrWhiteSpace(treeModel.TreeViewWidth))
             {
-                StringBuilder ccString = new StringBuilder();//建立新字符串对象
+                StringBuilder proTableString = new StringBuilder();//建立新字符串对象
 
-                BuildProTable(ccString, webPageCodeModel, dtWholeResponseModel, 2);
+                BuildProTable(proTableString, webPageCodeModel, dtWholeResponseModel, 2);
 
-                BuildTreeAndProTable(newString, webPageCodeModel, ccString.ToString(), 0);
+                BuildTreeAndProTable(newString, webPageCodeModel, proTableString.ToString(), 0);
             }
             else
             {
