@@ -1,5 +1,5 @@
-// Stand-in for HZQR.Common (the vendor's helper library, also referenced as GARNETO.Common; not
-// available here): type parsing, DataTable helpers and file logs, only the members that are called.
+// Stand-in for HZQR.Common (the vendor's helper library, not available here): type parsing,
+// DataTable helpers and file logs, only the members that are called.
 using System;
 using System.Data;
 using System.IO;
